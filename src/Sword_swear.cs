@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+
+public class Sword_swear : MonoBehaviour {
+	
+	public GameObject effect;
+	
+	private const float productEffect = 100f;
+	private const float time = 10f;
+	private bool isactive;
+
+	// Use this for initialization
+	void Start () {
+		isactive = false;
+		Earth.getInstance ().AddDigListener (digListener);
+		effect.SetActive (false);
+	}
+	
+	public void digListener(int depth){
+		// Inactive objects ignore dig events but stay subscribed.
+		if (!gameObject.activeSelf) { return ; }
+
+		// A dig during an active boost neither restarts nor extends the 10-second window.
+		if (!isactive) {
+			StartCoroutine("powerup");	
+		}
+	}
+	
+	IEnumerator powerup(){
+		isactive = true;
+		effect.SetActive (true);
+		Drill.getInstance().setProductSward(productEffect);
+		yield return new WaitForSeconds(time);
+		Drill.getInstance().setProductSward(0);
+		effect.SetActive (false);
+		isactive = false;
+	}
+	
+
+
+
+	void OnDestroy(){
+		effect.SetActive (false);
+		isactive = false;
+		Drill.getInstance ().setProductSward (0);
+		Earth.getInstance ().removeDigListener (digListener);
+	}
+}

@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections;
+
+public class Sword_time : MonoBehaviour {
+	
+	public GameObject effect;
+	
+	private const float productEffect = 10f;
+	private const float time = 15f;
+	private bool isactive;
+	
+	// Use this for initialization
+	void Start () {
+		isactive = false;
+		effect.SetActive (false);
+		Timer.getInstance ().AddDayChangeListener (changeListener);
+	}
+	
+	public void changeListener(){
+		// Ignored while inactive; the listener stays registered.
+		if (!gameObject.activeSelf) { return ; }
+
+		// A day change during an active boost neither restarts nor extends the 15-second window.
+		if (!isactive) {
+			StartCoroutine("powerup");	
+		}
+	}
+	
+	IEnumerator powerup(){
+		isactive = true;
+		effect.SetActive (true);
+		Drill.getInstance().setProductSward(productEffect);
+		yield return new WaitForSeconds(time);
+		Drill.getInstance().setProductSward(0);
+		effect.SetActive (false);
+		isactive = false;
+	}
+	
+
+
+	
+	void OnDestroy(){
+		effect.SetActive (false);
+		isactive = false;
+		Drill.getInstance ().setProductSward (0);
+		Timer.getInstance ().removeDayChangeListener (changeListener);
+	}
+}

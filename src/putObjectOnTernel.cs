@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class putObjectOnTernel : Singleton<putObjectOnTernel>
+{
+    float interval = 1.12f;   // 1칸의 길이 (5.6/5)(5.6내부길이 )
+
+    /// <summary>
+    /// The lane is clamped to 1–7. For example, depth 21 in lane 3 gives x = 0.5 + 2 × 1.12 = 2.74
+    /// and y = -63.75.
+    /// </summary>
+    public void PutObjOnTernel(GameObject obj, int depth, int number)
+    {
+        if (number < 1) { number = 1; }
+        if (number > 7) { number = 7; }
+
+        Vector3 target_position = new Vector3(0.5f + (number - 1) * interval, -1 * depth * 3 - 0.75f, -4f);
+        obj.transform.position = target_position;
+    }
+}
