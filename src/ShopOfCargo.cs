@@ -178,7 +178,7 @@ public class ShopOfCargo : MonoBehaviour {
 		
 		// The capacity check counts only the gained amount and ignores the Viberanum that is
 		// removed.
-		if(cargo.getCurCapacity() + amountOfGetMineral > cargo.getMaxCapacity()){
+		if(cargo.getCurCapacity() + (ulong)amountOfGetMineral > cargo.getMaxCapacity()){
 			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 			return false;
 		}

@@ -32,6 +32,7 @@ public class UIparent : MonoBehaviour {
 
 	public panel_ufoMain panel_ufo;
 	public GameObject panel_adjust;
+	public GameObject panel_ads;
 
 	public GameObject prefab_label_depth;
 
@@ -99,6 +100,7 @@ public class UIparent : MonoBehaviour {
 
 		panel_mineralChanger.gameObject.SetActive(false);
 		panel_adjust.SetActive(false);
+		panel_ads.SetActive(false);
 
 	}
 	
@@ -125,6 +127,7 @@ public class UIparent : MonoBehaviour {
 		if (disable) return;
 		closePanel();
 		beforeOpen();
+		panel_ads.SetActive(true);
 	}
 
 	public void open_panel_ufo()

@@ -26,7 +26,7 @@ public class UiQuest_StateChange : MonoBehaviour {
 		
 		// Unfinished disables the button and finished enables it. Any other state hides the button
 		// and shows the completed mark.
-		if (ControllCenter.getInstance ().getQuestState (questNum) == ControllCenter.StateofQuest.unComplate) {
+		if (ControllCenter.getInstance ().getQuestState (questNum) == ControllCenter.StateofQuest.no) {
 			btn_Reward.isEnabled = false;
 			sprite_complate.SetActive (false);
 			
