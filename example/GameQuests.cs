@@ -68,7 +68,6 @@ public static partial class GameScene
 		questAds.label_money = Make.Label(tower.panel_ADS, "label_money");
 		questAds.btn_ads = Make.Button(tower.panel_ADS, "btn_ads", "광고 보기", questAds, "ShowAds", false).gameObject;
 
-		center = Make.Add<ControllCenter>(Make.At("ControllTower", null, 10.3f, 3));
 		center.ui = tower;
 
 		center.q9_obj_monster = Talker("monster", 60, Hidden("monster_hole", 4, -181.5f), "크르르르...", "땅속 괴물이 더 깊은 곳으로 도망쳤습니다.");

@@ -57,6 +57,10 @@ public static partial class GameScene
 
 		for (int i = 0; i < 2; i++) Make.Add<cloudMove>(Make.At("cloud", null, 3 + 6 * i, 8 + i, 5));
 
+		// Script execution order: the control tower loads the quest states before Earth's Start
+		// asks for quest 40.
+		center = Make.Add<ControllCenter>(Make.At("ControllTower", null, 10.3f, 3));
+
 		GameObject earthObj = Make.Obj("Earth");
 		earth = Make.Add<Earth>(earthObj);
 		earth.prefab_tunnel = Engine.Prefab("tunnel");

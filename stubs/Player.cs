@@ -148,19 +148,28 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// The names from the scene root joined by '/'; where siblings share a name, each gets
-		/// [k], counting from 1.
+		/// The path segments of siblings: the names from the scene root joined by '/'; where
+		/// siblings share a name, each gets [k], counting from 1.
 		/// </summary>
-		static string Segment(List<Transform> siblings, Transform t)
+		static string[] Segments(List<Transform> siblings)
 		{
-			int count = 0, k = 0;
+			Dictionary<string, int> count = new Dictionary<string, int>(), seen = new Dictionary<string, int>();
 			foreach (Transform s in siblings)
-				if (s.gameObject.name == t.gameObject.name)
-				{
-					count++;
-					if (s == t) k = count;
-				}
-			return count > 1 ? t.gameObject.name + "[" + k + "]" : t.gameObject.name;
+			{
+				int n;
+				count.TryGetValue(s.gameObject.name, out n);
+				count[s.gameObject.name] = n + 1;
+			}
+			string[] names = new string[siblings.Count];
+			for (int i = 0; i < names.Length; i++)
+			{
+				string name = siblings[i].gameObject.name;
+				int k;
+				seen.TryGetValue(name, out k);
+				seen[name] = ++k;
+				names[i] = count[name] > 1 ? name + "[" + k + "]" : name;
+			}
+			return names;
 		}
 
 		/// <summary>
@@ -190,7 +199,8 @@ namespace UnityEngine
 		{
 			Camera main = Camera.main;
 			List<Transform> roots = Roots();
-			foreach (Transform t in roots) Walk(t, Segment(roots, t), main);
+			string[] names = Segments(roots);
+			for (int i = 0; i < roots.Count; i++) Walk(roots[i], names[i], main);
 		}
 
 		static void Walk(Transform t, string path, Camera main)
@@ -208,7 +218,9 @@ namespace UnityEngine
 				if (mesh != null && mesh.text.Length > 0) line.Append(" \"").Append(mesh.text).Append('"');
 				if (line.Length > 0) Show(path + line);
 			}
-			foreach (Transform child in t.children.ToArray()) Walk(child, path + "/" + Segment(t.children, child), main);
+			List<Transform> children = new List<Transform>(t.children);
+			string[] names = Segments(children);
+			for (int i = 0; i < children.Count; i++) Walk(children[i], path + "/" + names[i], main);
 		}
 
 		/// <summary>
