@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's runtime: it keeps the objects, sends the script messages
 // (Awake, OnEnable, Start, Update, OnGUI, OnDisable, OnDestroy, OnApplicationQuit), runs
 // coroutines, clones object trees for Instantiate, destroys objects at the end of a frame, and
-// loads the scenes that the host registers. Frames have a fixed step of 1/30 s of real time.
+// loads the scenes that the host registers. Frames have a fixed step of 1/60 s of real time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,7 +14,7 @@ namespace UnityEngine
 		/// <summary>
 		/// Real seconds per frame; Time.deltaTime is this times Time.timeScale.
 		/// </summary>
-		public const float Step = 1f / 30f;
+		public const float Step = 1f / 60f;
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Behaviour> pendingStart = new List<Behaviour>();
@@ -370,7 +370,8 @@ namespace UnityEngine
 		// ------------------------------------------------------------------ frames
 
 		/// <summary>
-		/// Runs one frame; between Start and Update it delivers the player's input, if any.
+		/// Runs one frame; the player's input, if any, comes first, as Unity sends mouse events
+		/// before Update.
 		/// </summary>
 		internal static void Frame(Action input)
 		{
@@ -380,19 +381,13 @@ namespace UnityEngine
 			deltaTime = Step * timeScale;
 			time += deltaTime;
 
-			foreach (Behaviour b in pendingStart.ToArray())
-			{
-				if (b.destroyed) { pendingStart.Remove(b); continue; }
-				if (!b.enabled || !b.gameObject.activeInHierarchy) continue;
-				pendingStart.Remove(b);
-				b.started = true;
-				Call(b, "Start", null, false);
-			}
 			if (input != null) Guard(input);
+			Starts();
 			foreach (Behaviour b in updaters.ToArray())
 				if (b.started && b.live && !b.destroyed) Call(b, "Update", null, false);
 			foreach (Coroutine r in routines.ToArray())
 				if (!r.done && r.readyFrame <= frameCount && Ready(r)) Resume(r);
+			Starts();
 			foreach (Behaviour b in guiers.ToArray())
 				if (b.started && b.live && !b.destroyed) Call(b, "OnGUI", null, false);
 			ProcessDestroys();
@@ -403,8 +398,25 @@ namespace UnityEngine
 				pendingLevel = -1;
 				DoLoad(level);
 				op.isDone = true;
+				Starts();
 			}
 			Input.EndFrame();
+		}
+
+		/// <summary>
+		/// Start for the scripts woken since the last pass: before Update, and again before the
+		/// frame is drawn for those that Update or a scene load woke, as Unity's delayed starts do.
+		/// </summary>
+		static void Starts()
+		{
+			foreach (Behaviour b in pendingStart.ToArray())
+			{
+				if (b.destroyed) { pendingStart.Remove(b); continue; }
+				if (!b.enabled || !b.gameObject.activeInHierarchy) continue;
+				pendingStart.Remove(b);
+				b.started = true;
+				Call(b, "Start", null, false);
+			}
 		}
 
 		internal static void Quit()
