@@ -19,12 +19,12 @@ public static partial class GameScene
 
 	public static void Build()
 	{
-		GameObject root = Make.Gui(out guiCam);
-		gui = root;
-		ui = Make.Add<UIparent>(root.transform.parent.gameObject);
-		ui.gui_Cam = guiCam;
 		World();
 		Shops();
+		// The GUI comes after the world, so Earth has loaded the depth when its scripts start.
+		gui = Make.Gui(out guiCam);
+		ui = Make.Add<UIparent>(gui.transform.parent.gameObject);
+		ui.gui_Cam = guiCam;
 		Hud();
 		Panels();
 		Quests();
