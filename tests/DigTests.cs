@@ -3,56 +3,18 @@ using ENUM;
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// Saved values for a returning game, and the game started from them.
-/// </summary>
-static class Saved
-{
-	public static Play Game(int depth, Action more = null)
-	{
-		Play play = new Play(Play.Returning(depth, more));
-		play.StartReturning();
-		return play;
-	}
-
-	/// <summary>
-	/// Depth 3 (only coal and copper to mine) on a full layer that holds 7.5 s against the basic
-	/// drill, so no ads panel opens meanwhile.
-	/// </summary>
-	public static Play Shallow(Action more = null)
-	{
-		return Game(3, delegate
-		{
-			PlayerPrefs.SetFloat("hp", 150);
-			if (more != null) more();
-		});
-	}
-
-	public static void Mineral(MineralId id, ulong amount)
-	{
-		PlayerPrefs.SetString("mineral_cargo" + id, amount.ToString());
-	}
-
-	public static ulong Money { get { return Cargo.getInstance().getCurmoney(); } }
-
-	public static float Percent(Play play)
-	{
-		return float.Parse(play.Text("UI Root/Camera/label_depth_percent").Trim('(', ')', '%'), System.Globalization.CultureInfo.InvariantCulture);
-	}
-}
-
 public class DigTests
 {
 	[Fact]
 	public void DrillHitsEveryFrameAndABrokenLayerPlacesItsTunnelAndDepthLabel()
 	{
-		using (Play play = Saved.Game(0, delegate { PlayerPrefs.SetFloat("hp", 25); }))
+		using (Play play = Play.Game(0, delegate { PlayerPrefs.SetFloat("hp", 25); }))
 		{
 			Assert.Equal("0 Km", play.Text("UI Root/Camera/label_depth"));
 			Assert.Null(GameObject.Find("tunnel(Clone)"));
-			float before = Saved.Percent(play);
+			float before = Steps.Percent(play);
 			play.Wait(Engine.Step);
-			Assert.True(Saved.Percent(play) > before);
+			Assert.True(Steps.Percent(play) > before);
 			play.Wait(1.5f);
 			Assert.Equal("1 Km", play.Text("UI Root/Camera/label_depth"));
 			Assert.Equal(-3f, GameObject.Find("tunnel(Clone)").transform.position.y);
@@ -71,7 +33,7 @@ public class DigTests
 	[InlineData(2, "12001 Km")]
 	public void DiggingStopsAt12000UntilQuest40IsRewarded(int quest40, string depth)
 	{
-		using (Play play = Saved.Game(12000, delegate { PlayerPrefs.SetInt("quest40", quest40); PlayerPrefs.SetFloat("hp", 100); }))
+		using (Play play = Play.Game(12000, delegate { PlayerPrefs.SetInt("quest40", quest40); PlayerPrefs.SetFloat("hp", 100); }))
 		{
 			float hp = Earth.getInstance().getcurHp();
 			play.Wait(1);
@@ -86,7 +48,7 @@ public class MineTests
 {
 	static Play Crew(Action more = null)
 	{
-		return Saved.Shallow(delegate
+		return Steps.Shallow(delegate
 		{
 			PlayerPrefs.SetInt("minerNum_shop", 7);
 			PlayerPrefs.SetInt("minerNum_Manager", 7);
@@ -105,7 +67,8 @@ public class MineTests
 			Assert.True(coal > copper && copper > 0);
 			for (int i = (int)MineralId.Silver; i <= (int)MineralId.Unobtainium; i++) Assert.Equal(0UL, cargo.getMineralAmount((MineralId)i));
 			Assert.Equal(coal + copper, cargo.getCurCapacity());
-			Assert.Equal(coal.ToString(), play.Text("UI Root/Camera/mineralView/grid/frame_mineral(Clone)[1]/number"));
+			// The view reads the hold in Update; the miners may load more later in the same frame.
+			Assert.InRange(ulong.Parse(play.Text("UI Root/Camera/mineralView/grid/frame_mineral(Clone)[1]/number")), coal - 5, coal);
 			Assert.Equal((cargo.getCurCapacity() / 10f).ToString("N1") + "%", play.Text("UI Root/Camera/label_percent"));
 			Assert.Empty(Engine.Errors);
 		}
@@ -114,7 +77,7 @@ public class MineTests
 	[Fact]
 	public void FullHoldStopsTheMinersAndFlashesUntilSellingUnloadsIt()
 	{
-		using (Play play = Crew(delegate { Saved.Mineral(MineralId.Coal, 990); }))
+		using (Play play = Crew(delegate { Play.Mineral(MineralId.Coal, 990); }))
 		{
 			Cargo cargo = Cargo.getInstance();
 			TweenColor flash = GameObject.Find("flash").GetComponent<TweenColor>();
@@ -204,20 +167,20 @@ public class ChestTests
 	[Fact]
 	public void TappedChestsOpenThePopupWhoseSecondTapPaysMoneyOrGoldVibranium()
 	{
-		using (Play play = Saved.Game(300))
+		using (Play play = Play.Game(300))
 		{
 			Assert.True(WaitFor(play, "chest(Clone)").GetComponent<Chest>().depth >= 25);
-			ulong money = Saved.Money;
+			ulong money = Play.Money;
 			string shown = Open(play, "chest(Clone)");
-			Assert.Equal(money + ulong.Parse(shown.TrimEnd('$')), Saved.Money);
-			Assert.True(Saved.Money > money);
+			Assert.Equal(money + ulong.Parse(shown.TrimEnd('$')), Play.Money);
+			Assert.True(Play.Money > money);
 
 			WaitFor(play, "goldChest(Clone)");
-			money = Saved.Money;
+			money = Play.Money;
 			shown = Open(play, "goldChest(Clone)");
 			Assert.Equal(ulong.Parse(shown), Cargo.getInstance().getMineralAmount(MineralId.Viberanum));
 			Assert.True(ulong.Parse(shown) > 0);
-			Assert.Equal(money, Saved.Money);
+			Assert.Equal(money, Play.Money);
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -225,13 +188,13 @@ public class ChestTests
 	[Fact]
 	public void MoneyCollectorPicksUpChestsWithoutAnyTap()
 	{
-		using (Play play = Saved.Game(60, delegate { PlayerPrefs.SetFloat("ufoshop_stufflevel4", 10); }))
+		using (Play play = Play.Game(60, delegate { PlayerPrefs.SetFloat("ufoshop_stufflevel4", 10); }))
 		{
 			int depth = WaitFor(play, "chest(Clone)").GetComponent<Chest>().depth;
-			ulong money = Saved.Money;
+			ulong money = Play.Money;
 			for (int i = 0; i < 60 && ChestManager.getInstance().getChestInDepth(depth) != null; i++) play.Wait(0.5f);
 			Assert.Null(ChestManager.getInstance().getChestInDepth(depth));
-			Assert.True(Saved.Money > money);
+			Assert.True(Play.Money > money);
 			Assert.False(play.CanTap("Main Camera/ChestGui"));
 			Assert.Empty(Engine.Errors);
 		}

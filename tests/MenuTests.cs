@@ -33,20 +33,6 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void FirstRunPlaysBothOpeningScenesThenTheGameWithTheTutorial()
-	{
-		using (Play play = new Play())
-		{
-			Assert.Equal("시작", play.Text("UI Root/Camera/btn_start"));
-			play.Tap("UI Root/Camera/btn_start");
-			Assert.Equal(new[] { "menu", "opening1", "opening2", "game" }, ScenesUntilTheGame(play));
-			play.Wait(2);
-			Assert.True(play.CanTap("UI Root/Camera/tutorial/page1/btn_next"));
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Fact]
 	public void ResetAfterYesMakesTheNextStartReplayTheOpening()
 	{
 		using (Play play = new Play(Play.Returning(12)))

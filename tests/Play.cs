@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using ENUM;
 using UnityEngine;
 using Xunit;
 
@@ -64,6 +65,48 @@ public sealed class Play : IDisposable
 		};
 	}
 
+	static Action Hp(float hp, Action more)
+	{
+		return delegate
+		{
+			PlayerPrefs.SetFloat("hp", hp);
+			if (more != null) more();
+		};
+	}
+
+	/// <summary>
+	/// A returning game whose layer keeps hp (below the layer's maximum) at the start.
+	/// </summary>
+	public static Action Returning(int depth, float hp, Action more = null) { return Returning(depth, Hp(hp, more)); }
+
+	/// <summary>
+	/// A saved game started from the menu.
+	/// </summary>
+	public static Play Game(int depth, Action more = null)
+	{
+		Play play = new Play(Returning(depth, more));
+		play.StartReturning();
+		return play;
+	}
+
+	public static Play Game(int depth, float hp, Action more = null) { return Game(depth, Hp(hp, more)); }
+
+	/// <summary>
+	/// Saves a mineral's amount under the key that Cargo writes.
+	/// </summary>
+	public static void Mineral(MineralId id, ulong amount) { PlayerPrefs.SetString("mineral_cargo" + id, amount.ToString()); }
+
+	public static ulong Amount(MineralId id) { return Cargo.getInstance().getMineralAmount(id); }
+	public static ulong Money { get { return Cargo.getInstance().getCurmoney(); } }
+
+	/// <summary>
+	/// Waits in steps of a tenth of a second until the condition holds, at most the given seconds.
+	/// </summary>
+	public void Until(Func<bool> done, float seconds)
+	{
+		for (float t = 0; t < seconds && !done(); t += 0.1f) Wait(0.1f);
+	}
+
 	public string Do(string command) { return Engine.Command(command); }
 	public string Look() { return Do("look"); }
 	public string Tap(string path) { return Do("tap " + path); }
@@ -101,4 +144,41 @@ public sealed class Play : IDisposable
 		Engine.Reset();
 		File.Delete(prefs);
 	}
+}
+
+/// <summary>
+/// Shared steps of the tests.
+/// </summary>
+static class Steps
+{
+	public const string Gui = "UI Root/Camera/", Ufo = Gui + "panel_ufo/";
+
+	public static float Hp() { return Earth.getInstance().getcurHp(); }
+
+	/// <summary>
+	/// How much of the layer the drill dug in that many seconds of frames.
+	/// </summary>
+	public static float Dug(this Play play, float seconds)
+	{
+		float before = Hp();
+		play.Wait(seconds);
+		return before - Hp();
+	}
+
+	public static void Level(UFO_Stuff stuff, int level) { PlayerPrefs.SetFloat("ufoshop_stufflevel" + (int)stuff, level); }
+
+	/// <summary>
+	/// Depth 3 (only coal and copper to mine) on a full layer that holds 7.5 s against the basic
+	/// drill, so no ads panel opens meanwhile.
+	/// </summary>
+	public static Play Shallow(Action more = null) { return Play.Game(3, 150, more); }
+
+	public static float Percent(Play play)
+	{
+		return float.Parse(play.Text(Gui + "label_depth_percent").Trim('(', ')', '%'), System.Globalization.CultureInfo.InvariantCulture);
+	}
+
+	public static float CamY() { return Scrolling.getInstance().transform.position.y; }
+
+	public static int Depth() { return Earth.getInstance().getdepth(); }
 }

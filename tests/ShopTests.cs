@@ -7,10 +7,10 @@ public class SellTests
 	[Fact]
 	public void MineralSafeSellsThroughTheConfirmPanelAtTheTradeLicencePrice()
 	{
-		using (Play play = Saved.Shallow(delegate
+		using (Play play = Steps.Shallow(delegate
 		{
 			PlayerPrefs.SetFloat("ufoshop_stufflevel6", 1);
-			Saved.Mineral(MineralId.Gold, 50);
+			Play.Mineral(MineralId.Gold, 50);
 		}))
 		{
 			play.Tap("UI Root/Camera/btn_adjust");
@@ -22,7 +22,7 @@ public class SellTests
 			Assert.Equal("x2", play.Text("UI Root/Camera/panel_cargo/label_tradelicense"));
 			play.Tap("UI Root/Camera/panel_cargo/Panel_MineralSell/grid/frame_sell(Clone)[4]/btn_sell");
 			Assert.Equal("50", play.Text("UI Root/Camera/panel_confirm/label_number"));
-			Assert.Equal(1000000UL, Saved.Money);
+			Assert.Equal(1000000UL, Play.Money);
 
 			Assert.Contains("[sound] money", play.Tap("UI Root/Camera/panel_confirm/btn_sell"));
 			Assert.Equal("1,001,600", play.Text("UI Root/Camera/label_money"));
@@ -35,18 +35,18 @@ public class SellTests
 	[Fact]
 	public void SaleWithoutALicencePaysTheBarePriceAndAnEmptyStockFails()
 	{
-		using (Play play = Saved.Shallow(delegate
+		using (Play play = Steps.Shallow(delegate
 		{
-			Saved.Mineral(MineralId.Gold, 50);
+			Play.Mineral(MineralId.Gold, 50);
 		}))
 		{
 			ShopOfCargo shop = ShopOfCargo.getInstance();
 			shop.sellMineral(MineralId.Silver, Cargo.getInstance());
 			Assert.Contains("[sound] fail", play.Do(""));
-			Assert.Equal(1000000UL, Saved.Money);
+			Assert.Equal(1000000UL, Play.Money);
 			shop.sellMineral(MineralId.Gold, Cargo.getInstance());
 			Assert.Contains("[sound] money", play.Do(""));
-			Assert.Equal(1000000UL + 50 * 16, Saved.Money);
+			Assert.Equal(1000000UL + 50 * 16, Play.Money);
 		}
 	}
 }
@@ -58,11 +58,11 @@ public class CargoShopTests
 	[Fact]
 	public void HoldsAreUnlockedCraftedAndEquippedFromTheirCards()
 	{
-		using (Play play = Saved.Shallow(delegate
+		using (Play play = Steps.Shallow(delegate
 		{
 			PlayerPrefs.SetInt("cargoPurchase_shop3", 2);
-			Saved.Mineral(MineralId.Gold, 4);
-			Saved.Mineral(MineralId.Silver, 4);
+			Play.Mineral(MineralId.Gold, 4);
+			Play.Mineral(MineralId.Silver, 4);
 		}))
 		{
 			play.Tap("UI Root/Camera/btn_cargo");
@@ -70,7 +70,7 @@ public class CargoShopTests
 			play.Wait(0.1f);
 			Assert.False(play.CanTap(Cards + "[2]/panel_unlock/btn_craft"));
 			Assert.Contains("[sound] money", play.Tap(Cards + "[2]/panel_lock/btn_unlock"));
-			Assert.Equal(998400UL, Saved.Money);
+			Assert.Equal(998400UL, Play.Money);
 
 			Assert.Contains("[sound] craft", play.Tap(Cards + "[2]/panel_unlock/btn_craft"));
 			Assert.Equal("사용중", play.Text(Cards + "[2]/panel_use/label_use"));
@@ -87,18 +87,18 @@ public class CargoShopTests
 	[Fact]
 	public void UnlockNeedsTheMoneyAndCraftNeedsTheUnlockAndEveryMineral()
 	{
-		using (Play play = Saved.Shallow(delegate
+		using (Play play = Steps.Shallow(delegate
 		{
 			PlayerPrefs.SetString("money_cargo", "1599");
 			PlayerPrefs.SetInt("cargoPurchase_shop3", 1);
-			Saved.Mineral(MineralId.Gold, 40);
-			Saved.Mineral(MineralId.Platinum, 1);
+			Play.Mineral(MineralId.Gold, 40);
+			Play.Mineral(MineralId.Platinum, 1);
 		}))
 		{
 			ShopOfCargo shop = ShopOfCargo.getInstance();
 			Cargo cargo = Cargo.getInstance();
 			Assert.False(shop.unLock(CargoId.CopperCargo, cargo));
-			Assert.Equal(1599UL, Saved.Money);
+			Assert.Equal(1599UL, Play.Money);
 			Assert.Equal(StateOfPurchase.Lock, shop.getCargoPurchaseState(CargoId.CopperCargo));
 			Assert.False(shop.craft(CargoId.CopperCargo, cargo));
 			Assert.False(shop.craft(CargoId.SilverCargo, cargo));
@@ -110,7 +110,7 @@ public class CargoShopTests
 
 			cargo.moneyIncrease(1);
 			Assert.True(shop.unLock(CargoId.CopperCargo, cargo));
-			Assert.Equal(0UL, Saved.Money);
+			Assert.Equal(0UL, Play.Money);
 		}
 	}
 }
@@ -130,10 +130,10 @@ public class DrillShopTests
 	[Fact]
 	public void DrillsEnginesAndFansAreCraftedAndEquippedAndTheProfilesFollow()
 	{
-		using (Play play = Saved.Game(30, delegate
+		using (Play play = Play.Game(30, delegate
 		{
-			Saved.Mineral(MineralId.Copper, 150);
-			Saved.Mineral(MineralId.Coal, 300);
+			Play.Mineral(MineralId.Copper, 150);
+			Play.Mineral(MineralId.Coal, 300);
 		}))
 		{
 			play.Tap("UI Root/Camera/btn_drill");
@@ -146,57 +146,13 @@ public class DrillShopTests
 			Assert.Equal("구리 엔진", play.Text(Panel + "curEngine/label_name"));
 			Assert.Equal("구리 팬", play.Text(Panel + "curFan/label_name"));
 			Assert.Equal("100", play.Text(Panel + "label_totalPower"));
-			Assert.Equal(1000000UL - 3 * 500, Saved.Money);
+			Assert.Equal(1000000UL - 3 * 500, Play.Money);
 
 			play.Tap(Panel + "btn_tabDrill");
 			play.Tap(Panel + "Panel_CraftDrill/grid/frame_drill(Clone)[1]/panel_use/btn_equip");
 			Assert.Equal("기본 드릴", play.Text(Panel + "curDrill/label_name"));
 			Assert.Equal("60", play.Text(Panel + "label_totalPower"));
 			Assert.Equal(60UL, Drill.getInstance().getCurPower());
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	/// <summary>
-	/// Deep enough for the sword set's power not to break a layer (and open the ads panel); the
-	/// shaft's thousands of objects make `look` slow there, so this reads the panel's labels.
-	/// </summary>
-	[Fact]
-	public void SwordPartGoesOnOnlyWithItsWholeSetElseTheWarningOpens()
-	{
-		string sword = Panel + "Panel_CraftDrill/grid/frame_drill(Clone)[14]/panel_use/btn_equip";
-		using (Play play = Saved.Game(5500, delegate
-		{
-			PlayerPrefs.SetInt("drillPurchase_shop14", 2);
-			PlayerPrefs.SetInt("enginePurchase_shop13", 2);
-			PlayerPrefs.SetInt("fanPurchase_shop14", 1);
-			Saved.Mineral(MineralId.Uranium235, 200);
-			Saved.Mineral(MineralId.Plutonium1, 500);
-		}))
-		{
-			play.Tap("UI Root/Camera/btn_drill");
-			play.Wait(0.1f);
-			Panel_Drill panel = Panel_Drill.getInstance();
-			play.Tap(sword);
-			Assert.True(panel.panel_gumWarning.activeInHierarchy);
-			Assert.Equal("기본 드릴", panel.frame_curdrill.label_name.text);
-			play.Tap(Panel + "panel_gumWarning/btn_close");
-
-			play.Tap(Panel + "btn_tabFan");
-			play.Wait(0.1f);
-			play.Tap(Panel + "Panel_CraftFan/grid/frame_fan(Clone)[14]/panel_unlock/btn_craft");
-			play.Tap(Panel + "btn_tabDrill");
-			play.Tap(Panel + "Panel_CraftDrill/grid/frame_drill(Clone)[1]/panel_use/btn_equip");
-			Assert.Equal("기본 엔진", panel.frame_curEngine.label_name.text);
-			Assert.Equal("기본 팬", panel.frame_curFan.label_name.text);
-
-			play.Tap(sword);
-			Assert.False(panel.panel_gumWarning.activeInHierarchy);
-			Assert.Equal("빛의 검 드릴", panel.frame_curdrill.label_name.text);
-			Assert.Equal("빛의 검 엔진", panel.frame_curEngine.label_name.text);
-			Assert.Equal("빛의 검 팬", panel.frame_curFan.label_name.text);
-			Assert.Equal("30000000000", panel.label_totalPower.text);
-			Assert.True(panel.gameObject.activeInHierarchy);
 			Assert.Empty(Engine.Errors);
 		}
 	}
@@ -210,10 +166,10 @@ public class MinerShopTests
 	[Fact]
 	public void MinersAreHiredToSevenUpgradedWithMoneyOrVibraniumAndChanged()
 	{
-		using (Play play = Saved.Shallow(delegate
+		using (Play play = Steps.Shallow(delegate
 		{
 			PlayerPrefs.SetString("money_cargo", "30000000");
-			Saved.Mineral(MineralId.Viberanum, 50000000);
+			Play.Mineral(MineralId.Viberanum, 50000000);
 		}))
 		{
 			play.Tap("UI Root/Camera/btn_miner");
@@ -226,7 +182,7 @@ public class MinerShopTests
 
 			Assert.Contains("[sound] money", play.Tap(Cards + "[2]/panel_unlock/btn_upgrade"));
 			Assert.Equal("ESP 광부", play.Text(Panel + "curMiner/label_name"));
-			Assert.Equal(7424800UL, Saved.Money);
+			Assert.Equal(7424800UL, Play.Money);
 			Assert.Contains("[sound] craft", play.Tap(Cards + "[3]/panel_unlock/btn_upgradeVibra"));
 			Assert.Equal("태솔로닉스 1급", play.Text(Panel + "curMiner/label_name"));
 			Assert.Equal(0UL, Cargo.getInstance().getMineralAmount(MineralId.Viberanum));
@@ -241,12 +197,12 @@ public class MinerShopTests
 	[Fact]
 	public void HiringStopsAtSevenAndUpgradesPayTheNextMinersCostInMoneyOrVibranium()
 	{
-		using (Play play = Saved.Shallow(delegate
+		using (Play play = Steps.Shallow(delegate
 		{
 			PlayerPrefs.SetInt("minerNum_shop", 6);
 			PlayerPrefs.SetInt("minerNum_Manager", 6);
 			PlayerPrefs.SetString("money_cargo", "9999999");
-			Saved.Mineral(MineralId.Viberanum, 9999999);
+			Play.Mineral(MineralId.Viberanum, 9999999);
 		}))
 		{
 			ShopOfMiner shop = ShopOfMiner.getInstance();
@@ -258,7 +214,7 @@ public class MinerShopTests
 			shop.changeMiner(MinerId.ESPminer);
 			Assert.Equal(MinerId.BasicMiner, miners.getCurMinerId());
 			Assert.Equal(6, miners.getMinernumber());
-			Assert.Equal(9999999UL, Saved.Money);
+			Assert.Equal(9999999UL, Play.Money);
 			Assert.Equal(9999999UL, cargo.getMineralAmount(MineralId.Viberanum));
 
 			cargo.moneyIncrease(10000001);
@@ -266,7 +222,7 @@ public class MinerShopTests
 			Assert.False(shop.Hire(cargo, miners));
 			Assert.Equal(7, shop.getHiredMinerNumber());
 			Assert.True(shop.UpgradeMiner(cargo, miners));
-			Assert.Equal(0UL, Saved.Money);
+			Assert.Equal(0UL, Play.Money);
 			Assert.Equal(MinerId.ESPminer, miners.getCurMinerId());
 
 			cargo.loadMineral(MineralId.Viberanum, 40000001);

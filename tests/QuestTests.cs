@@ -1,0 +1,109 @@
+using UnityEngine;
+using Xunit;
+using State = ControllCenter.StateofQuest;
+
+public class QuestTests
+{
+	const string Tower = Steps.Gui + "panel_controlltower/", Tab1 = Tower + "panel_qq1/";
+
+	[Fact]
+	public void ControlTowerQuestsCompleteAsTheirConditionsAreMetAndPayOnce()
+	{
+		using (Play play = new Play(Play.Returning(29, 100)))
+		{
+			play.StartReturning();
+			play.Tap("ControllTower");
+			Assert.Equal("3. 20Km를 파세요.", play.Text(Tab1 + "quest3/label_title"));
+			Assert.Equal("20,000", play.Text(Tab1 + "quest3/label_reward"));
+			Assert.True(play.CanTap(Tab1 + "quest3/btn_reward"));
+			Assert.Contains(Tab1 + "quest4/btn_reward [off]", play.Look());
+			ulong money = Cargo.getInstance().getCurmoney();
+			play.Tap(Tab1 + "quest3/btn_reward");
+			Assert.Equal(money + 20000, Cargo.getInstance().getCurmoney());
+			Assert.Equal("완료", play.Text(Tab1 + "quest3/complete"));
+			Assert.DoesNotContain(Tab1 + "quest3/btn_reward", play.Look());
+
+			play.Tap(Tower + "btn_qq2");
+			Assert.Equal("500km를 지나면 열립니다.", play.Text(Tower + "q2_lock"));
+			Assert.DoesNotContain("panel_qq2", play.Look());
+
+			play.Wait(6);
+			Assert.Equal("30 Km", play.Text(Steps.Gui + "label_depth"));
+			play.Tap("ControllTower");
+			play.Tap(Tower + "btn_qq1");
+			Assert.True(play.CanTap(Tab1 + "quest4/btn_reward"));
+			Assert.Equal("완료", play.Text(Tab1 + "quest3/complete"));
+			Assert.Equal(money + 20000, Cargo.getInstance().getCurmoney());
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void TowerTabsOpenFrom500And3000And6000Km()
+	{
+		using (Play play = new Play(Play.Returning(3000, 1e9f)))
+		{
+			play.StartReturning();
+			play.Wait(2);
+			play.Tap("ControllTower");
+			play.Tap(Tower + "btn_qq2");
+			Assert.Equal("17. 요정의 마을", play.Text(Tower + "panel_qq2/quest17/label_title"));
+			play.Tap(Tower + "btn_qq3");
+			string look = play.Look();
+			Assert.DoesNotContain(Tower + "q3_lock", look);
+			Assert.Contains(Tower + "panel_qq3/quest32/btn_reward [tap]", look);
+			Assert.Contains(Tower + "panel_qq3/quest33/btn_reward [off]", look);
+			play.Tap(Tower + "btn_qq4");
+			look = play.Look();
+			Assert.Contains(Tower + "q4_lock \"6000km를 지나면 열립니다.\"", look);
+			Assert.DoesNotContain("panel_qq3", look);
+			Assert.DoesNotContain("panel_qq4", look);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void Quest40CompletesAt12000KmAndItsRewardLoadsTheEnding()
+	{
+		using (Play play = new Play(Play.Returning(12000, 1e9f)))
+		{
+			play.StartReturning();
+			play.Wait(2);
+			play.Tap("ControllTower");
+			play.Tap(Tower + "btn_qq4");
+			play.Tap(Tower + "panel_qq4/quest40/btn_reward");
+			play.Wait(0.1f);
+			Assert.Equal("mushroom", Application.loadedLevelName);
+			Assert.Equal(2, PlayerPrefs.GetInt("quest40"));
+			Assert.Equal("4000001000000", PlayerPrefs.GetString("money_cargo"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void AQuestCompletesOnceAndItsRewardPaysOnce()
+	{
+		using (Play play = new Play(Play.Returning(22, 5000)))
+		{
+			play.StartReturning();
+			play.Wait(2);
+			ControllCenter center = ControllCenter.getInstance();
+			Assert.Equal(State.complate, center.getQuestState(3));
+			Assert.Equal(State.no, center.getQuestState(4));
+			ulong money = Cargo.getInstance().getCurmoney();
+			center.reward(4);
+			Assert.Equal(State.no, center.getQuestState(4));
+			Assert.Equal(money, Cargo.getInstance().getCurmoney());
+			center.reward(3);
+			center.reward(3);
+			Assert.Equal(money + 20000, Cargo.getInstance().getCurmoney());
+			play.Wait(2);
+			Assert.Equal(State.rewarded, center.getQuestState(3));
+			Assert.Equal(money + 20000, Cargo.getInstance().getCurmoney());
+			FileManager.getInstance().save();
+			Assert.Equal(2, PlayerPrefs.GetInt("quest3"));
+			Assert.Equal(0, PlayerPrefs.GetInt("quest4"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+}

@@ -1,0 +1,97 @@
+using System;
+using ENUM;
+using UnityEngine;
+using Xunit;
+
+public class SwordTests
+{
+	/// <summary>
+	/// How many times its plain power the drill hits with in a frame that breaks no layer.
+	/// </summary>
+	static int Boost(Play play)
+	{
+		for (int i = 0; i < 30; i++)
+		{
+			int depth = Steps.Depth();
+			double hp = Earth.getInstance().getcurHp();
+			play.Wait(1 / 30f);
+			if (Steps.Depth() == depth)
+				return (int)Math.Round((hp - Earth.getInstance().getcurHp()) * 30 / Drill.getInstance().getCurPower());
+		}
+		throw new InvalidOperationException("every frame broke a layer");
+	}
+
+	/// <summary>
+	/// The set worn from the save digs a layer that lasts about a second; its boost is read at the
+	/// start, after that layer, 12 s later and when day turns to night.
+	/// </summary>
+	[Theory]
+	[InlineData(0, 1000, 6e10f, 2, 2, 2, 1)]
+	[InlineData(1, 1000, 2e11f, 1, 1, 1, 2)]
+	[InlineData(2, 16000, 1e12f, 1, 100, 1, 1)]
+	[InlineData(3, 1000, 6e12f, 1, 1, 1, 10)]
+	[InlineData(4, 4999, 2.1e13f, 1, 50, 50, 50)]
+	public void SwordSetBoostsTheDrillWhenItsTimeComes(int set, int depth, float hp, int atStart, int afterLayer, int later, int atNight)
+	{
+		using (Play play = Play.Game(depth, hp, delegate
+		{
+			PlayerPrefs.SetInt("curDrillId_drill", (int)DrillId.SwordDrill_1 + set);
+			PlayerPrefs.SetInt("curEngineId_drill", (int)EngineId.SwordEngine_1 + set);
+			PlayerPrefs.SetInt("curFanId_drill", (int)FanId.SwordFan_1 + set);
+		}))
+		{
+			Assert.Equal(atStart, Boost(play));
+			play.Until(() => Steps.Depth() > depth, 5);
+			Assert.Equal(afterLayer, Boost(play));
+			play.Wait(12);
+			Assert.Equal(later, Boost(play));
+			play.Until(() => !Timer.getInstance().getSun(), 300);
+			Assert.Equal(atNight, Boost(play));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	static string Worn()
+	{
+		Drill drill = Drill.getInstance();
+		return drill.getCurDrillId() + " " + drill.getCurEngineId() + " " + drill.getCurFanId();
+	}
+
+	/// <summary>
+	/// On the card list of one part: set 1 is owned whole, of set 2 only this part, and the copper
+	/// part too.
+	/// </summary>
+	[Theory]
+	[InlineData("Drill", 14, "CopperDrill BasicEngine BasicFan")]
+	[InlineData("Engine", 13, "BasicDrill CopperEngine BasicFan")]
+	[InlineData("Fan", 14, "BasicDrill BasicEngine CopperFan")]
+	public void SwordPartGoesOnOnlyAsFullSetAndNormalPartTakesTheSetOff(string part, int sword1, string withCopper)
+	{
+		string kind = part.ToLower();
+		using (Play play = Play.Game(1000, 2e13f, delegate
+		{
+			foreach (string k in new string[] { "drill", "engine", "fan" })
+				PlayerPrefs.SetInt(k + "Purchase_shop" + (k == "engine" ? 13 : 14), 2);
+			PlayerPrefs.SetInt(kind + "Purchase_shop" + (sword1 + 1), 2);
+			PlayerPrefs.SetInt(kind + "Purchase_shop2", 2);
+		}))
+		{
+			string cards = "UI Root/Camera/panel_drill/Panel_Craft" + part + "/grid/frame_" + kind + "(Clone)";
+			play.Tap("UI Root/Camera/btn_drill");
+			play.Tap("UI Root/Camera/panel_drill/btn_tab" + part);
+			play.Wait(0.1f);
+
+			play.Tap(cards + "[" + (sword1 + 1) + "]/panel_use/btn_equip");
+			Assert.NotNull(play.Text("UI Root/Camera/panel_drill/panel_gumWarning/label"));
+			Assert.Equal("BasicDrill BasicEngine BasicFan", Worn());
+			play.Tap("UI Root/Camera/panel_drill/panel_gumWarning/btn_close");
+
+			Assert.Contains("[sound] craft", play.Tap(cards + "[" + sword1 + "]/panel_use/btn_equip"));
+			Assert.Equal("SwordDrill_1 SwordEngine_1 SwordFan_1", Worn());
+			play.Tap(cards + "[2]/panel_use/btn_equip");
+			Assert.Equal(withCopper, Worn());
+			Assert.Null(play.Text("UI Root/Camera/panel_drill/panel_gumWarning/label"));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+}
