@@ -25,6 +25,19 @@ public static partial class GameScene
 		return grid;
 	}
 
+	/// <summary>
+	/// A gift box's reward panel: the amount, and buttons to watch the ad or close.
+	/// </summary>
+	static GameObject Reward(MonoBehaviour box, string name, out UILabel amount)
+	{
+		GameObject panel = Make.Obj(name, gui, false);
+		Make.Label(panel, "label_ask", "광고를 보고 보상을 받으세요.");
+		amount = Make.Label(panel, "label_reward");
+		Make.Button(panel, "btn_show", "광고 보기", box, "showAds");
+		Make.Button(panel, "btn_close", "닫기", box, "close_reward");
+		return panel;
+	}
+
 	static void Hud()
 	{
 		star = Engine.Prefab("star");
@@ -75,21 +88,13 @@ public static partial class GameScene
 		gift.AddComponent<UIButton>().onClick.Add(new EventDelegate(box, "boxClick"));
 		box.light = Make.Obj("light", gift, false);
 		box.prog = Make.Add<UIProgressBar>(Make.Obj("progress", gift));
-		box.panel_reward = Make.Obj("panel_reward", gui, false);
-		Make.Label(box.panel_reward, "label_ask", "광고를 보고 보상을 받으세요.");
-		box.label_reward = Make.Label(box.panel_reward, "label_reward");
-		Make.Button(box.panel_reward, "btn_show", "광고 보기", box, "showAds");
-		Make.Button(box.panel_reward, "btn_close", "닫기", box, "close_reward");
+		box.panel_reward = Reward(box, "panel_reward", out box.label_reward);
 
 		// Gift box 2: once per depth past 25.
 		GameObject gift2 = Make.Obj("giftBox2", gui);
 		giftBox2 box2 = Make.Add<giftBox2>(gift2);
 		box2.box = Make.Button(gift2, "box", "선물", box2, "boxClick").gameObject;
-		box2.panel_reward = Make.Obj("panel_reward2", gui, false);
-		Make.Label(box2.panel_reward, "label_ask", "광고를 보고 보상을 받으세요.");
-		box2.label_reward = Make.Label(box2.panel_reward, "label_reward");
-		Make.Button(box2.panel_reward, "btn_show", "광고 보기", box2, "showAds");
-		Make.Button(box2.panel_reward, "btn_close", "닫기", box2, "close_reward");
+		box2.panel_reward = Reward(box2, "panel_reward2", out box2.label_reward);
 
 		// Ads box: from depth 40, clickable when its countdown runs out.
 		GameObject ads = Make.Obj("adsBox", gui);

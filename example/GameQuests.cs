@@ -118,53 +118,20 @@ public static partial class GameScene
 		p.lock_1500 = new GameObject[0];
 		p.btn_sub = Make.Button(panel, "btn_sub", "뒤로", p, "closeSubPanel", false).gameObject;
 
-		p.panel_amplifier = Make.Obj("panel_amplifier", panel, false);
-		panel_Amplifier amplifier = Make.Add<panel_Amplifier>(p.panel_amplifier);
-		amplifier.power = Make.Label(p.panel_amplifier, "label_power");
-		amplifier.neededVibranum = Make.Label(p.panel_amplifier, "label_neededVibranum");
+		panel_Amplifier amplifier = Upgrade<panel_Amplifier>(panel, "panel_amplifier");
+		p.panel_amplifier = amplifier.gameObject;
 		amplifier.label_curDrillpower = Make.Label(p.panel_amplifier, "label_curDrillpower");
 		amplifier.label_amplifierdDrillpower = Make.Label(p.panel_amplifier, "label_amplifiedDrillpower");
-		amplifier.label_btn = Make.Button(p.panel_amplifier, "btn_upgrade", "", amplifier, "upgrade").GetComponent<UILabel>();
-
-		p.panel_timeMachine = Make.Obj("panel_timeMachine", panel, false);
-		panel_timeMachine timeMachine = Make.Add<panel_timeMachine>(p.panel_timeMachine);
-		timeMachine.power = Make.Label(p.panel_timeMachine, "label_power");
-		timeMachine.neededVibranum = Make.Label(p.panel_timeMachine, "label_neededVibranum");
-		timeMachine.label_btn = Make.Button(p.panel_timeMachine, "btn_upgrade", "", timeMachine, "upgrade").GetComponent<UILabel>();
-
-		p.panel_Detector = Make.Obj("panel_Detector", panel, false);
-		panel_GoldChestDetector detector = Make.Add<panel_GoldChestDetector>(p.panel_Detector);
-		detector.label_needVibranum = Make.Label(p.panel_Detector, "label_neededVibranum");
-		detector.btn_craft = Make.Button(p.panel_Detector, "btn_craft", "제작하기", detector, "upgrade").gameObject;
-
-		p.panel_mineralChanger = Make.Obj("panel_mineralChanger", panel, false);
-		panel_MineralChanger changer = Make.Add<panel_MineralChanger>(p.panel_mineralChanger);
-		changer.label_needVibranum = Make.Label(p.panel_mineralChanger, "label_neededVibranum");
-		changer.btn_craft = Make.Button(p.panel_mineralChanger, "btn_craft", "제작하기", changer, "upgrade").gameObject;
-
-		p.panel_MoneyCollector = Make.Obj("panel_MoneyCollector", panel, false);
-		panel_MoneyCollector collector = Make.Add<panel_MoneyCollector>(p.panel_MoneyCollector);
-		collector.power = Make.Label(p.panel_MoneyCollector, "label_power");
-		collector.neededVibranum = Make.Label(p.panel_MoneyCollector, "label_neededVibranum");
-		collector.label_btn = Make.Button(p.panel_MoneyCollector, "btn_upgrade", "", collector, "upgrade").GetComponent<UILabel>();
+		p.panel_timeMachine = Upgrade<panel_timeMachine>(panel, "panel_timeMachine").gameObject;
+		panel_MoneyCollector collector = Upgrade<panel_MoneyCollector>(panel, "panel_MoneyCollector");
+		p.panel_MoneyCollector = collector.gameObject;
 		collector.btn_camMove = Make.Button(p.panel_MoneyCollector, "btn_camMove", "위치 보기", collector, "moveCameraPoint").gameObject;
-
-		p.panel_amplifierOfBoundary = Make.Obj("panel_amplifierOfBoundary", panel, false);
-		panel_amplifierboundary boundary = Make.Add<panel_amplifierboundary>(p.panel_amplifierOfBoundary);
-		boundary.power = Make.Label(p.panel_amplifierOfBoundary, "label_power");
-		boundary.neededVibranum = Make.Label(p.panel_amplifierOfBoundary, "label_neededVibranum");
-		boundary.label_btn = Make.Button(p.panel_amplifierOfBoundary, "btn_upgrade", "", boundary, "upgrade").GetComponent<UILabel>();
-
-		p.panel_tradelicense = Make.Obj("panel_tradelicense", panel, false);
-		panel_tradeLicense license = Make.Add<panel_tradeLicense>(p.panel_tradelicense);
-		license.power = Make.Label(p.panel_tradelicense, "label_power");
-		license.neededVibranum = Make.Label(p.panel_tradelicense, "label_neededVibranum");
-		license.label_btn = Make.Button(p.panel_tradelicense, "btn_upgrade", "", license, "upgrade").GetComponent<UILabel>();
-
-		p.panel_ArtificialIntelligence = Make.Obj("panel_ArtificialIntelligence", panel, false);
-		panel_Artificial artificial = Make.Add<panel_Artificial>(p.panel_ArtificialIntelligence);
-		artificial.label_needVibranum = Make.Label(p.panel_ArtificialIntelligence, "label_neededVibranum");
-		artificial.btn_craft = Make.Button(p.panel_ArtificialIntelligence, "btn_craft", "제작하기", artificial, "upgrade").gameObject;
+		p.panel_amplifierOfBoundary = Upgrade<panel_amplifierboundary>(panel, "panel_amplifierOfBoundary").gameObject;
+		p.panel_tradelicense = Upgrade<panel_tradeLicense>(panel, "panel_tradelicense").gameObject;
+		p.panel_Detector = Craft<panel_GoldChestDetector>(panel, "panel_Detector").gameObject;
+		p.panel_mineralChanger = Craft<panel_MineralChanger>(panel, "panel_mineralChanger").gameObject;
+		panel_Artificial artificial = Craft<panel_Artificial>(panel, "panel_ArtificialIntelligence");
+		p.panel_ArtificialIntelligence = artificial.gameObject;
 		UIButton onoff = Make.Button(p.panel_ArtificialIntelligence, "btn_onoff", "정지하기", artificial, "Switch", false);
 		artificial.btn_onoff = onoff.gameObject;
 		artificial.label_onoff = onoff.GetComponent<UILabel>();
@@ -213,6 +180,31 @@ public static partial class GameScene
 
 		center.q7_obj_ufo = under;
 		center.q7_obj_ufoshop = sky;
+	}
+
+	/// <summary>
+	/// A gadget's upgrade panel: its power, the vibranium needed and the upgrade button's caption.
+	/// </summary>
+	static T Upgrade<T>(GameObject parent, string name) where T : MonoBehaviour
+	{
+		GameObject go = Make.Obj(name, parent, false);
+		T p = Make.Add<T>(go);
+		Make.Set(p, "power", Make.Label(go, "label_power"));
+		Make.Set(p, "neededVibranum", Make.Label(go, "label_neededVibranum"));
+		Make.Set(p, "label_btn", Make.Button(go, "btn_upgrade", "", p, "upgrade").GetComponent<UILabel>());
+		return p;
+	}
+
+	/// <summary>
+	/// A one-time gadget's panel: the vibranium needed and the craft button.
+	/// </summary>
+	static T Craft<T>(GameObject parent, string name) where T : MonoBehaviour
+	{
+		GameObject go = Make.Obj(name, parent, false);
+		T p = Make.Add<T>(go);
+		Make.Set(p, "label_needVibranum", Make.Label(go, "label_neededVibranum"));
+		Make.Set(p, "btn_craft", Make.Button(go, "btn_craft", "제작하기", p, "upgrade").gameObject);
+		return p;
 	}
 
 	/// <summary>
