@@ -25,9 +25,8 @@ public class SettingsTests
 	[Fact]
 	public void ScrollSensitivitySliderScalesHowFarADragScrolls()
 	{
-		using (Play play = new Play(Play.Returning(100, 1e5f)))
+		using (Play play = Play.Game(100, 1e5f))
 		{
-			play.StartReturning();
 			float least = Drag(play, 0), most = Drag(play, 1);
 			Assert.True(least > 0);
 			Assert.True(most > 4 * least, least + " then " + most);
@@ -38,9 +37,8 @@ public class SettingsTests
 	[Fact]
 	public void SoundSwitchSilencesEverySoundUntilSwitchedBack()
 	{
-		using (Play play = new Play(Play.Returning(30, 5e4f)))
+		using (Play play = Play.Game(30, 5e4f))
 		{
-			play.StartReturning();
 			Assert.Contains("[sound] click", play.Tap(Steps.Gui + "btn_adjust"));
 			Assert.Equal("켜짐", play.Text(Adjust + "check_sound"));
 			play.Tap(Adjust + "btn_sound");
@@ -94,9 +92,8 @@ public class HelpTests
 	[InlineData(3001, "btns3000km/btn_gum", "page_gum")]
 	public void HelpPagesOpenAndDeeperGroupsUnlockPast500And3000Km(int depth, string button, string page)
 	{
-		using (Play play = new Play(Play.Returning(depth, 1e9f)))
+		using (Play play = Play.Game(depth, 1e9f))
 		{
-			play.StartReturning();
 			play.Tap(Steps.Gui + "btn_help");
 			string look = play.Look();
 			Assert.Equal(depth > 500, look.Contains(Help + "btns500km/btn_town [tap]"));

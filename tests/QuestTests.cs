@@ -9,9 +9,8 @@ public class QuestTests
 	[Fact]
 	public void ControlTowerQuestsCompleteAsTheirConditionsAreMetAndPayOnce()
 	{
-		using (Play play = new Play(Play.Returning(29, 100)))
+		using (Play play = Play.Game(29, 100))
 		{
-			play.StartReturning();
 			play.Tap("ControllTower");
 			Assert.Equal("3. 20Km를 파세요.", play.Text(Tab1 + "quest3/label_title"));
 			Assert.Equal("20,000", play.Text(Tab1 + "quest3/label_reward"));
@@ -41,9 +40,8 @@ public class QuestTests
 	[Fact]
 	public void TowerTabsOpenFrom500And3000And6000Km()
 	{
-		using (Play play = new Play(Play.Returning(3000, 1e9f)))
+		using (Play play = Play.Game(3000, 1e9f))
 		{
-			play.StartReturning();
 			play.Wait(2);
 			play.Tap("ControllTower");
 			play.Tap(Tower + "btn_qq2");
@@ -65,9 +63,8 @@ public class QuestTests
 	[Fact]
 	public void Quest40CompletesAt12000KmAndItsRewardLoadsTheEnding()
 	{
-		using (Play play = new Play(Play.Returning(12000, 1e9f)))
+		using (Play play = Play.Game(12000, 1e9f))
 		{
-			play.StartReturning();
 			play.Wait(2);
 			play.Tap("ControllTower");
 			play.Tap(Tower + "btn_qq4");
@@ -83,9 +80,8 @@ public class QuestTests
 	[Fact]
 	public void AQuestCompletesOnceAndItsRewardPaysOnce()
 	{
-		using (Play play = new Play(Play.Returning(22, 5000)))
+		using (Play play = Play.Game(22, 5000))
 		{
-			play.StartReturning();
 			play.Wait(2);
 			ControllCenter center = ControllCenter.getInstance();
 			Assert.Equal(State.complate, center.getQuestState(3));

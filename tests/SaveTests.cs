@@ -8,9 +8,8 @@ public class SaveTests
 	[Fact]
 	public void MenuSavesWithAToastAndAutosaveFollowsEvery300Seconds()
 	{
-		using (Play play = new Play(Play.Returning(10, 200)))
+		using (Play play = Play.Game(10, 200))
 		{
-			play.StartReturning();
 			play.Wait(11);
 			Assert.Equal("11 Km", play.Text(Steps.Gui + "label_depth"));
 			Assert.Equal(10, PlayerPrefs.GetInt("depth"));
@@ -29,9 +28,8 @@ public class SaveTests
 	[Fact]
 	public void SaveAndExitGoesToTheMenuAndStartRestoresTheSameGame()
 	{
-		using (Play play = new Play(Play.Returning(10, 200, delegate { Play.Mineral(MineralId.Viberanum, 3000); })))
+		using (Play play = Play.Game(10, 200, delegate { Play.Mineral(MineralId.Viberanum, 3000); }))
 		{
-			play.StartReturning();
 			Cargo cargo = Cargo.getInstance();
 			Assert.True(ShopOfCargo.getInstance().unLock(CargoId.CopperCargo, cargo));
 			Assert.True(ShopOfDrill.getInstance().unLockDrill(DrillId.CopperDrill, cargo));

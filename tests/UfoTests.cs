@@ -8,13 +8,12 @@ public class UfoTests
 	[Fact]
 	public void UfoShopBuildsEveryGadgetAndUpgradesForVibranium()
 	{
-		using (Play play = new Play(Play.Returning(200, 4e8f, delegate
+		using (Play play = Play.Game(200, 4e8f, delegate
 		{
 			PlayerPrefs.SetInt("quest7", 2);
 			Play.Mineral(MineralId.Viberanum, 50000);
-		})))
+		}))
 		{
-			play.StartReturning();
 			play.Tap("UFO_Sky");
 			string[,] gadgets =
 			{
@@ -51,9 +50,8 @@ public class UfoTests
 	[Fact]
 	public void UfoShopCostPowerAndMaximumLevelFollowItsTable()
 	{
-		using (Play play = new Play(Play.Returning(200, 4e8f)))
+		using (Play play = Play.Game(200, 4e8f))
 		{
-			play.StartReturning();
 			UFOShop shop = UFOShop.getInstance();
 			Cargo cargo = Cargo.getInstance();
 			Assert.False(shop.upgrade_Stuff(cargo, UFO_Stuff.Timemachine));
@@ -93,13 +91,12 @@ public class GadgetTests
 	[Fact]
 	public void TappedAmplifierAndTimeMachineSpeedUpForTheirTimeThenCoolDown()
 	{
-		using (Play play = new Play(Play.Returning(200, 10000, delegate
+		using (Play play = Play.Game(200, 10000, delegate
 		{
 			Steps.Level(UFO_Stuff.Amplifier, 1);
 			Steps.Level(UFO_Stuff.Timemachine, 1);
-		})))
+		}))
 		{
-			play.StartReturning();
 			Assert.InRange(play.Dug(1), 19f, 21f);
 			play.Tap("Main Camera/Amplifier");
 			Assert.InRange(play.Dug(1), 23f, 25f);
@@ -128,15 +125,14 @@ public class GadgetTests
 	[Fact]
 	public void ArtificialIntelligenceRunsTheReadyBoostsUntilSwitchedOff()
 	{
-		using (Play play = new Play(Play.Returning(200, 100000, delegate
+		using (Play play = Play.Game(200, 100000, delegate
 		{
 			Steps.Level(UFO_Stuff.Amplifier, 1);
 			Steps.Level(UFO_Stuff.Timemachine, 1);
 			Steps.Level(UFO_Stuff.ArtificialIntelligence, 1);
 			PlayerPrefs.SetInt("quest7", 2);
-		})))
+		}))
 		{
-			play.StartReturning();
 			Assert.Equal(2f, Time.timeScale);
 			Assert.InRange(play.Dug(1), 47f, 49f);
 			play.Tap("UFO_Sky");
@@ -157,9 +153,8 @@ public class GadgetTests
 	[Fact]
 	public void ChestDetectorGlowsWhileAGoldChestIsInTheShaftAndATapShowsIt()
 	{
-		using (Play play = new Play(Play.Returning(300, 1e9f, delegate { Steps.Level(UFO_Stuff.ChestDetector, 1); })))
+		using (Play play = Play.Game(300, 1e9f, delegate { Steps.Level(UFO_Stuff.ChestDetector, 1); }))
 		{
-			play.StartReturning();
 			const string glow = "Main Camera/ChestDetector/glow \"황금보물상자 발견!\"";
 			Assert.DoesNotContain(glow, play.Look());
 			for (int i = 0; i < 120 && !play.Look().Contains(glow); i++) play.Wait(1);
@@ -179,9 +174,8 @@ public class GadgetTests
 	[Fact]
 	public void MoneyCollectorPatrolsFrom26KmToTwoAboveTheDrill()
 	{
-		using (Play play = new Play(Play.Returning(60, 1e7f, delegate { Steps.Level(UFO_Stuff.MoneyCollector, 10); })))
+		using (Play play = Play.Game(60, 1e7f, delegate { Steps.Level(UFO_Stuff.MoneyCollector, 10); }))
 		{
-			play.StartReturning();
 			Transform collector = GameObject.Find("MoneyCollector").transform;
 			float lowest = 0, highest = -1000;
 			for (int i = 0; i < 1800; i++)
@@ -199,15 +193,14 @@ public class GadgetTests
 	[Fact]
 	public void BoundaryAmplifierHitsTheNextLayerOnEachBreak()
 	{
-		using (Play play = new Play(Play.Returning(5, 150, delegate
+		using (Play play = Play.Game(5, 150, delegate
 		{
 			Steps.Level(UFO_Stuff.AmplifierOfDrillBoundary, 4);
 			PlayerPrefs.SetInt("curDrillId_drill", 3);
 			PlayerPrefs.SetInt("curEngineId_drill", 3);
 			PlayerPrefs.SetInt("curFanId_drill", 3);
-		})))
+		}))
 		{
-			play.StartReturning();
 			for (int i = 0; i < 60 && play.Text(Steps.Gui + "label_depth") == "5 Km"; i++) play.Wait(Engine.Step);
 			Assert.Equal("13 Km", play.Text(Steps.Gui + "label_depth"));
 			Assert.Empty(Engine.Errors);
@@ -220,13 +213,12 @@ public class MineralChangerTests
 	[Fact]
 	public void TappedMineralChangerTradesVibraniumForTheChosenMineral()
 	{
-		using (Play play = new Play(Play.Returning(30, 5e4f, delegate
+		using (Play play = Play.Game(30, 5e4f, delegate
 		{
 			Steps.Level(UFO_Stuff.MineralChanger, 1);
 			Play.Mineral(MineralId.Viberanum, 12);
-		})))
+		}))
 		{
-			play.StartReturning();
 			play.Tap("Main Camera/MineralChanger");
 			const string panel = Steps.Gui + "panel_mineralChanger/", californium = panel + "grid/frame_changer(Clone)[12]/";
 			Assert.Equal("캘리포늄", play.Text(californium + "label_name"));
@@ -247,9 +239,8 @@ public class MineralChangerTests
 	[Fact]
 	public void ChangingPaysInverseRatesBelowOneAndNeedsRoomInTheHold()
 	{
-		using (Play play = new Play(Play.Returning(30, 5e4f)))
+		using (Play play = Play.Game(30, 5e4f))
 		{
-			play.StartReturning();
 			Cargo cargo = Cargo.getInstance();
 			cargo.loadMineral(MineralId.Viberanum, 20);
 			Func<MineralId, ulong, ulong, bool> change = delegate(MineralId id, ulong cost, ulong gain)
