@@ -61,23 +61,6 @@ public class QuestTests
 	}
 
 	[Fact]
-	public void Quest40CompletesAt12000KmAndItsRewardLoadsTheEnding()
-	{
-		using (Play play = Play.Game(12000, 1e9f))
-		{
-			play.Wait(2);
-			play.Tap("ControllTower");
-			play.Tap(Tower + "btn_qq4");
-			play.Tap(Tower + "panel_qq4/quest40/btn_reward");
-			play.Wait(0.1f);
-			Assert.Equal("mushroom", Application.loadedLevelName);
-			Assert.Equal(2, PlayerPrefs.GetInt("quest40"));
-			Assert.Equal("4000001000000", PlayerPrefs.GetString("money_cargo"));
-			Assert.Empty(Engine.Errors);
-		}
-	}
-
-	[Fact]
 	public void AQuestCompletesOnceAndItsRewardPaysOnce()
 	{
 		using (Play play = Play.Game(22, 5000))

@@ -96,13 +96,15 @@ public class StoryTests
 	[Fact]
 	public void Quest40RewardPlaysTheEndingAndBackInTheGameTheDrillDigsPast12000()
 	{
-		using (Play play = Play.Game(12000, 1e12f, delegate { PlayerPrefs.SetInt("quest40", 1); }))
+		using (Play play = Play.Game(12000, 1e12f))
 		{
+			play.Wait(2);
 			play.Tap("ControllTower");
 			play.Tap("UI Root/Camera/panel_controlltower/btn_qq4");
 			play.Tap("UI Root/Camera/panel_controlltower/panel_qq4/quest40/btn_reward");
 			play.Wait(0.1f);
 			Assert.Equal("mushroom", Application.loadedLevelName);
+			Assert.Equal(2, PlayerPrefs.GetInt("quest40"));
 
 			play.Tap("UI Root/Camera/btn_back");
 			play.Until(() => Application.loadedLevelName == "game", 5);
