@@ -165,7 +165,7 @@ public static partial class GameScene
 		GameObject under = Make.At("UFO_UnderGround", null, 4, -76.5f);
 		UFO_UnderGround ufo = Make.Add<UFO_UnderGround>(under);
 		Animator animator = Make.Add<Animator>(under);
-		animator.clip = Make.Clip(3f, 1f, "TalkStart", 1.5f, "TalkEnd", 3f, "AnimationFinish");
+		animator.clip = Make.Clip(1f, "TalkStart", 1.5f, "TalkEnd", 3f, "AnimationFinish");
 		animator.enabled = false;
 		Make.Add<AudioSource>(under).enabled = false;
 		TalkEvent_Start talk = Make.Add<TalkEvent_Start>(under);

@@ -68,13 +68,11 @@ public static class Make
 	}
 
 	/// <summary>
-	/// A placeholder clip of the given length whose events are (time, method) or
-	/// (time, method, int argument) triples.
+	/// A placeholder clip whose events are (time, method) or (time, method, int argument).
 	/// </summary>
-	public static AnimationClip Clip(float length, params object[] events)
+	public static AnimationClip Clip(params object[] events)
 	{
 		AnimationClip clip = new AnimationClip();
-		clip.length = length;
 		System.Collections.Generic.List<AnimationEvent> list = new System.Collections.Generic.List<AnimationEvent>();
 		for (int i = 0; i < events.Length; i++)
 		{

@@ -63,9 +63,9 @@ public static class Opening
 		Make.Add<RationObj>(ani.fan).enabled = false;
 		ani.fan.GetComponent<RationObj>().zSpd = 360;
 		if (scene == 1)
-			animator.clip = Make.Clip(10f, 0.5f, "set", 0, 2f, "onDrill", 4f, "set", 1, 5f, "animationStop", 6f, "set", 2, 7f, "AudioFadeOut", 9.5f, "loadnextMovie");
+			animator.clip = Make.Clip(0.5f, "set", 0, 2f, "onDrill", 4f, "set", 1, 5f, "animationStop", 6f, "set", 2, 7f, "AudioFadeOut", 9.5f, "loadnextMovie");
 		else
-			animator.clip = Make.Clip(7.5f, 0.5f, "set", 0, 3f, "animationStop", 3.5f, "set", 1, 4.5f, "AudioFadeOut", 7f, "loadnextGame");
+			animator.clip = Make.Clip(0.5f, "set", 0, 3f, "animationStop", 3.5f, "set", 1, 4.5f, "AudioFadeOut", 7f, "loadnextGame");
 	}
 }
 

@@ -80,7 +80,6 @@ namespace UnityEngine
 	/// </summary>
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public float volume = 1f;
 
 		public void PlayOneShot(AudioClip sound)
@@ -117,11 +116,10 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// A placeholder clip: no curves, only its length and the events on its timeline.
+	/// A placeholder clip: no curves, only the events on its timeline.
 	/// </summary>
 	public class AnimationClip : Object
 	{
-		public float length;
 		public AnimationEvent[] events = new AnimationEvent[0];
 	}
 

@@ -9,7 +9,6 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	public int width = 100;
 	public int height = 100;
 	public int depth;
 	public Color color = Color.white;
