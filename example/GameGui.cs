@@ -13,6 +13,18 @@ public static partial class GameScene
 		return Make.Button(panel, "btn_close", "닫기", ui, "closePanel");
 	}
 
+	/// <summary>
+	/// A hidden panel under the GUI with its script, its title and a close button.
+	/// </summary>
+	static T Panel<T>(string name, string title) where T : MonoBehaviour
+	{
+		GameObject panel = Make.Obj(name, gui, false);
+		T p = Make.Add<T>(panel);
+		Make.Label(panel, "title", title);
+		Close(panel);
+		return p;
+	}
+
 	static UIWidget Widget(GameObject parent, string name)
 	{
 		return Make.Add<UIWidget>(Make.Obj(name, parent));
@@ -144,12 +156,9 @@ public static partial class GameScene
 
 	static void MinerPanel()
 	{
-		GameObject panel = Make.Obj("panel_miner", gui, false);
-		Panel_Miner minerPanel = Make.Add<Panel_Miner>(panel);
-		ui.panel_miner = minerPanel;
+		Panel_Miner minerPanel = ui.panel_miner = Panel<Panel_Miner>("panel_miner", "광부");
+		GameObject panel = minerPanel.gameObject;
 		minerShop.panel_miner = minerPanel;
-		Make.Label(panel, "title", "광부");
-		Close(panel);
 
 		GameObject cur = Make.Obj("curMiner", panel);
 		Frame_CurMiner frameCur = Make.Add<Frame_CurMiner>(cur);

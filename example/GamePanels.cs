@@ -57,11 +57,8 @@ public static partial class GameScene
 
 	static void CargoPanel()
 	{
-		GameObject panel = Make.Obj("panel_cargo", gui, false);
-		Panel_Cargo p = Make.Add<Panel_Cargo>(panel);
-		ui.panel_cargo = p;
-		Make.Label(panel, "title", "화물칸");
-		Close(panel);
+		Panel_Cargo p = ui.panel_cargo = Panel<Panel_Cargo>("panel_cargo", "화물칸");
+		GameObject panel = p.gameObject;
 		p.label_tradelicense = Make.Label(panel, "label_tradelicense");
 		Make.Button(panel, "btn_sell", "광물 팔기", p, "openPanel_MineralSell");
 		Make.Button(panel, "btn_craft", "화물칸 제작", p, "openPanel_CargoCraft");
@@ -106,11 +103,8 @@ public static partial class GameScene
 
 	static void DrillPanel()
 	{
-		GameObject panel = Make.Obj("panel_drill", gui, false);
-		Panel_Drill p = Make.Add<Panel_Drill>(panel);
-		ui.panel_drill = p;
-		Make.Label(panel, "title", "드릴");
-		Close(panel);
+		Panel_Drill p = ui.panel_drill = Panel<Panel_Drill>("panel_drill", "드릴");
+		GameObject panel = p.gameObject;
 		p.label_totalPower = Make.Label(panel, "label_totalPower");
 		Make.Button(panel, "btn_tabDrill", "드릴", p, "Open_Panel_CraftDrill");
 		Make.Button(panel, "btn_tabEngine", "엔진", p, "Open_Panel_CraftEngine");
@@ -165,11 +159,8 @@ public static partial class GameScene
 
 	static void ChangerPanel()
 	{
-		GameObject panel = Make.Obj("panel_mineralChanger", gui, false);
-		Panel_MineralChanger p = Make.Add<Panel_MineralChanger>(panel);
-		ui.panel_mineralChanger = p;
-		Make.Label(panel, "title", "광석변환기");
-		Close(panel);
+		Panel_MineralChanger p = ui.panel_mineralChanger = Panel<Panel_MineralChanger>("panel_mineralChanger", "광석변환기");
+		GameObject panel = p.gameObject;
 		p.label_curVibranum = Make.Label(panel, "label_curVibranum");
 		p.Grid_Mineral = Grid(panel, "grid", 80);
 		p.Grid_Section = Grid(panel, "sections", 160);

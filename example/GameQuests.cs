@@ -28,11 +28,8 @@ public static partial class GameScene
 
 	static void Quests()
 	{
-		GameObject panel = Make.Obj("panel_controlltower", gui, false);
-		PanelControllTower tower = Make.Add<PanelControllTower>(panel);
-		ui.panel_controlltower = tower;
-		Make.Label(panel, "title", "관제탑");
-		Close(panel);
+		PanelControllTower tower = ui.panel_controlltower = Panel<PanelControllTower>("panel_controlltower", "관제탑");
+		GameObject panel = tower.gameObject;
 		tower.btns = new UIButton[]
 		{
 			Make.Button(panel, "btn_qq1", "퀘스트 1", tower, "open_qq1"),
@@ -94,11 +91,8 @@ public static partial class GameScene
 
 	static void Ufo()
 	{
-		GameObject panel = Make.Obj("panel_ufo", gui, false);
-		panel_ufoMain p = Make.Add<panel_ufoMain>(panel);
-		ui.panel_ufo = p;
-		Make.Label(panel, "title", "UFO 상점");
-		Close(panel);
+		panel_ufoMain p = ui.panel_ufo = Panel<panel_ufoMain>("panel_ufo", "UFO 상점");
+		GameObject panel = p.gameObject;
 		p.explainLabel = Make.Label(panel, "label_explain", "우리는 비브라늄을 가공해 당신에게 필요한 장비를 제작할 수 있습니다.\n\n원하는 장비를 터치하세요.");
 		p.btns = Make.Obj("btns", panel);
 		string[,] buttons =
