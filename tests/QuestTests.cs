@@ -61,6 +61,23 @@ public class QuestTests
 	}
 
 	[Fact]
+	public void PlayTimeCountsAcrossRunsAndCompletesTheTwoHourQuest()
+	{
+		using (Play play = Play.Game(10, 300, delegate { PlayerPrefs.SetFloat("realTimeSpend_timer", 7199); }))
+		{
+			ControllCenter center = ControllCenter.getInstance();
+			Assert.Equal(State.no, center.getQuestState(2));
+			play.Wait(2);
+			Assert.Equal(State.complate, center.getQuestState(2));
+			Assert.Equal(State.no, center.getQuestState(11));
+			Assert.Equal(State.no, center.getQuestState(1));
+			FileManager.getInstance().save();
+			Assert.InRange(PlayerPrefs.GetFloat("realTimeSpend_timer"), 7201f, 7202f);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
 	public void AQuestCompletesOnceAndItsRewardPaysOnce()
 	{
 		using (Play play = Play.Game(22, 5000))
