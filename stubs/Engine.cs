@@ -79,7 +79,7 @@ namespace UnityEngine
 			pendingLevel = -1; pendingOp = null; quitRequested = false; loadedLevelName = string.Empty;
 			PlayerPrefs.Reload();
 			Random.Reseed();
-			Input.Clear();
+			Input.EndFrame();
 			AudioListener.volume = 1;
 			Advertisements.Advertisement.Reset();
 			Store.answersPaid = false;
@@ -448,7 +448,6 @@ namespace UnityEngine
 		{
 			if (r.waitingOn is WaitForSeconds) return time >= ((WaitForSeconds)r.waitingOn).until;
 			if (r.waitingOn is AsyncOperation) return ((AsyncOperation)r.waitingOn).isDone;
-			if (r.waitingOn is Coroutine) return ((Coroutine)r.waitingOn).done;
 			return true;
 		}
 

@@ -77,8 +77,6 @@ namespace UnityEngine
 			touchList = new Touch[0];
 		}
 
-		internal static void Clear() { EndFrame(); }
-
 		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return held.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && held.Contains(KeyCode.Mouse0); }
