@@ -101,12 +101,12 @@ public class Drill : MonoBehaviour {
 
 	/// <summary>
 	/// Puts the new part where the old one was, as Cargo.equipCargo swaps the hold, and destroys the
-	/// old one (a sword part's effect stops in its OnDestroy).
+	/// old one at once: a sword part's effect stops in its OnDestroy, before the new part's Start.
 	/// </summary>
 	private GameObject swapPart(GameObject oldPart, GameObject newPart) {
 		newPart.transform.position = oldPart.transform.position;
 		newPart.transform.parent = oldPart.transform.parent;
-		Destroy(oldPart);
+		DestroyImmediate(oldPart);
 		return newPart;
 	}
 

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine's runtime: it keeps the objects, sends the script messages
 // (Awake, OnEnable, Start, Update, OnGUI, OnDisable, OnDestroy, OnApplicationQuit), runs
-// coroutines, clones object trees for Instantiate, destroys objects at the end of a frame, and
-// loads the scenes that the host registers. Frames have a fixed step of 1/60 s of real time.
+// coroutines, clones object trees for Instantiate, destroys objects at the end of a frame (or at
+// once for DestroyImmediate), and loads the scenes that the host registers. Frames have a fixed
+// step of 1/60 s of real time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -296,9 +297,14 @@ namespace UnityEngine
 			{
 				if (d.Value > time) continue;
 				doomed.Remove(d);
-				if (d.Key is GameObject) DestroyNow((GameObject)d.Key);
-				else if (d.Key is Component) DestroyNow((Component)d.Key);
+				DestroyNow(d.Key);
 			}
+		}
+
+		internal static void DestroyNow(Object obj)
+		{
+			if (obj is GameObject) DestroyNow((GameObject)obj);
+			else if (obj is Component) DestroyNow((Component)obj);
 		}
 
 		static void DestroyNow(GameObject go)

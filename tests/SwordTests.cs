@@ -94,4 +94,27 @@ public class SwordTests
 			Assert.Empty(Engine.Errors);
 		}
 	}
+	/// <summary>
+	/// With the oath set worn, the light set goes on through its drill card and digs x2 by day.
+	/// </summary>
+	[Fact]
+	public void SwordSetPutOnOverAnotherSetKeepsItsEffect()
+	{
+		using (Play play = Play.Game(1000, 6e10f, delegate
+		{
+			foreach (string k in new string[] { "drill", "engine", "fan" })
+				PlayerPrefs.SetInt(k + "Purchase_shop" + (k == "engine" ? 13 : 14), 2);
+			PlayerPrefs.SetInt("curDrillId_drill", (int)DrillId.SwordDrill_3);
+			PlayerPrefs.SetInt("curEngineId_drill", (int)EngineId.SwordEngine_3);
+			PlayerPrefs.SetInt("curFanId_drill", (int)FanId.SwordFan_3);
+		}))
+		{
+			play.Tap("UI Root/Camera/btn_drill");
+			play.Wait(0.1f);
+			play.Tap("UI Root/Camera/panel_drill/Panel_CraftDrill/grid/frame_drill(Clone)[14]/panel_use/btn_equip");
+			Assert.Equal("SwordDrill_1 SwordEngine_1 SwordFan_1", Worn());
+			Assert.Equal(2, Boost(play));
+			Assert.Empty(Engine.Errors);
+		}
+	}
 }
