@@ -34,8 +34,9 @@ public class TableLevels : MonoBehaviour {
 	/// <summary>
 	/// Bands follow mineralChestManager.getMaxMineralAsDepth: each adds the next mineral as the rarest
 	/// and drops the commonest once five are listed. The families from 13 enter by their first id
-	/// only (MinerManagement upgrades them by +1 and +2), one per hundred rows; Unobtainium only in
-	/// the deepest band, Viberanum never. The sixth slot is left empty: it is rolled out of 1000000.
+	/// only (MinerManagement upgrades them by +1 and +2), one per hundred rows; Unobtainium, whose +1
+	/// and +2 are no minerals, and Viberanum never. The sixth slot is left empty: it is rolled out of
+	/// 1000000.
 	/// </summary>
 	private void init_levels() {
 		setBand(0, 5, ENUM.MineralId.Coal, ENUM.MineralId.Copper);
@@ -52,8 +53,7 @@ public class TableLevels : MonoBehaviour {
 		setBand(100, 200, ENUM.MineralId.BlackOpal, ENUM.MineralId.RubyDiamond, ENUM.MineralId.Obsidian, ENUM.MineralId.Californium, ENUM.MineralId.Uranium238);
 		setBand(200, 300, ENUM.MineralId.RubyDiamond, ENUM.MineralId.Obsidian, ENUM.MineralId.Californium, ENUM.MineralId.Uranium238, ENUM.MineralId.Plutonium1);
 		setBand(300, 400, ENUM.MineralId.Obsidian, ENUM.MineralId.Californium, ENUM.MineralId.Uranium238, ENUM.MineralId.Plutonium1, ENUM.MineralId.Polonium1);
-		setBand(400, 1000, ENUM.MineralId.Californium, ENUM.MineralId.Uranium238, ENUM.MineralId.Plutonium1, ENUM.MineralId.Polonium1, ENUM.MineralId.Ainsitanium1);
-		setBand(1000, ROWS, ENUM.MineralId.Uranium238, ENUM.MineralId.Plutonium1, ENUM.MineralId.Polonium1, ENUM.MineralId.Ainsitanium1, ENUM.MineralId.Unobtainium);
+		setBand(400, ROWS, ENUM.MineralId.Californium, ENUM.MineralId.Uranium238, ENUM.MineralId.Plutonium1, ENUM.MineralId.Polonium1, ENUM.MineralId.Ainsitanium1);
 	}
 
 	/// <summary>

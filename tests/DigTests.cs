@@ -74,6 +74,29 @@ public class MineTests
 		}
 	}
 
+	/// <summary>
+	/// Deep down every unit that the miners load is a listed mineral, so the hold's capacity is the
+	/// sum of the minerals that the panels show.
+	/// </summary>
+	[Fact]
+	public void DeepMinersLoadOnlyListedMinerals()
+	{
+		using (Play play = Play.Game(2000, 1e30f, delegate
+		{
+			PlayerPrefs.SetInt("minerNum_shop", 7);
+			PlayerPrefs.SetInt("minerNum_Manager", 7);
+			PlayerPrefs.SetInt("curCargoId_cargo", (int)CargoId.ObsidianCargo);
+		}))
+		{
+			play.Wait(30);
+			ulong sum = 0;
+			for (int i = (int)MineralId.Coal; i <= (int)MineralId.Unobtainium; i++)
+				if (i != (int)MineralId.Viberanum) sum += Play.Amount((MineralId)i);
+			Assert.True(Play.Amount(MineralId.Ainsitanium1) > 0);
+			Assert.Equal(sum, Cargo.getInstance().getCurCapacity());
+		}
+	}
+
 	[Fact]
 	public void FullHoldStopsTheMinersAndFlashesUntilSellingUnloadsIt()
 	{
