@@ -192,6 +192,7 @@ public static partial class GameScene
 		Make.Button(panel, "btn_close", "닫기", p, "close");
 		GameObject view = Make.Obj("scrollview", panel);
 		p.scrollview = Make.Add<UIScrollView>(view);
+		p.scrollview.clipSize = new Vector2(400, 400);
 
 		string[,] basic =
 		{
@@ -214,7 +215,7 @@ public static partial class GameScene
 		p.panel_mineral = Page(view, "page_mineral", "광부들은 드릴이 판 깊이에 따라 광물을 캡니다. 깊이 팔수록 귀한 광물이 나옵니다.");
 		GameObject pages = Make.Obj("pages", p.panel_mineral);
 		help_tween tween = Make.Add<help_tween>(pages);
-		for (int i = 0; i < 3; i++) Make.Label(pages, "page" + (i + 1), (i + 1) + " / 3");
+		for (int i = 0; i < 3; i++) Make.Label(pages, "page" + (i + 1), (i + 1) + " / 3").transform.localPosition = new Vector3(400 * i, 0, 0);
 		Make.Button(p.panel_mineral, "btn_prev", "이전", tween, "moveBefore");
 		Make.Button(p.panel_mineral, "btn_next", "다음", tween, "moveNext");
 		p.panel_earth = Page(view, "page_earth", "땅은 깊어질수록 단단해집니다. 드릴을 업그레이드 하세요.");

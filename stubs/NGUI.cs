@@ -84,6 +84,12 @@ public class UISlider : UIProgressBar
 
 public class UIScrollView : MonoBehaviour
 {
+	/// <summary>
+	/// The window of the view's clipping panel, centred on the view; `look` shows only what lies
+	/// inside it. Zero clips nothing.
+	/// </summary>
+	public Vector2 clipSize;
+
 	public void ResetPosition() { }
 }
 

@@ -229,6 +229,7 @@ namespace UnityEngine
 		/// </summary>
 		static bool OnScreen(GameObject go, Camera main)
 		{
+			if (!InClip(go)) return false;
 			for (Transform t = go.transform; t != null; t = t.parent)
 			{
 				Camera c = t.GetComponent<Camera>();
@@ -237,6 +238,22 @@ namespace UnityEngine
 			if (main == null || go.GetComponent<UIWidget>() != null || go.GetComponent<UIButton>() != null) return true;
 			Vector3 v = main.WorldToViewportPoint(go.transform.position);
 			return v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1;
+		}
+
+		/// <summary>
+		/// Inside a scroll view with a clip size, as in NGUI's clipping panel, only what lies in the
+		/// window around the view is seen.
+		/// </summary>
+		static bool InClip(GameObject go)
+		{
+			for (Transform t = go.transform.parent; t != null; t = t.parent)
+			{
+				UIScrollView view = t.GetComponent<UIScrollView>();
+				if (view == null || view.clipSize.x == 0) continue;
+				Vector3 d = go.transform.position - t.position;
+				return Mathf.Abs(d.x) <= view.clipSize.x / 2 && Mathf.Abs(d.y) <= view.clipSize.y / 2;
+			}
+			return true;
 		}
 	}
 }

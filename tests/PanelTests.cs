@@ -102,6 +102,15 @@ public class HelpTests
 			Assert.Equal(depth <= 3000, look.Contains(Help + "lock3000km \"3000km를 지나면 열립니다.\""));
 			play.Tap(Help + "btn_mineral");
 			Assert.NotNull(play.Text(Help + "scrollview/page_mineral/label"));
+			// Opened, then next, next and previous: one sub-page of three shows at a time.
+			int[] shown = { 1, 2, 3, 2 };
+			for (int i = 0; i < shown.Length; i++)
+			{
+				if (i > 0) play.Tap(Help + "scrollview/page_mineral/" + (i == 3 ? "btn_prev" : "btn_next"));
+				play.Wait(1);
+				for (int k = 1; k <= 3; k++)
+					Assert.Equal(k == shown[i], play.Text(Help + "scrollview/page_mineral/pages/page" + k) == k + " / 3");
+			}
 			play.Tap(Help + button);
 			Assert.NotNull(play.Text(Help + "scrollview/" + page + "/label"));
 			Assert.Null(play.Text(Help + "scrollview/page_mineral/label"));
