@@ -450,6 +450,16 @@ namespace UnityEngine
 			return r;
 		}
 
+		internal static void StopCoroutines(MonoBehaviour owner, Coroutine routine, string name)
+		{
+			foreach (Coroutine r in routines.ToArray())
+				if (r == routine || (r.owner == owner && name != null && r.name == name))
+				{
+					r.done = true;
+					routines.Remove(r);
+				}
+		}
+
 		static bool Ready(Coroutine r)
 		{
 			if (r.waitingOn is WaitForSeconds) return time >= ((WaitForSeconds)r.waitingOn).until;

@@ -103,6 +103,7 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Clamp01(float f) { return f < 0 ? 0 : (f > 1 ? 1 : f); }
+		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 	}
 
 	/// <summary>

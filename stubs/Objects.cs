@@ -253,6 +253,8 @@ namespace UnityEngine
 
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
+		public Vector3 right { get { return rotation * new Vector3(1, 0, 0); } }
+
 		public Vector3 eulerAngles
 		{
 			set { rotation = Quaternion.Euler(value); }
@@ -295,6 +297,7 @@ namespace UnityEngine
 	{
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
+		internal string name;
 		internal object waitingOn;
 		internal int readyFrame;
 		internal bool done;
@@ -312,7 +315,16 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
 			IEnumerator routine = (IEnumerator)Engine.Call(this, methodName, value, true);
-			return routine == null ? null : StartCoroutine(routine);
+			Coroutine r = routine == null ? null : StartCoroutine(routine);
+			if (r != null) r.name = methodName;
+			return r;
 		}
+
+		/// <summary>
+		/// Stops every coroutine of this script started under that name.
+		/// </summary>
+		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, null, methodName); }
+
+		public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, routine, null); }
 	}
 }
