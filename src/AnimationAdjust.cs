@@ -77,11 +77,12 @@ public class AnimationAdjust : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each restart disables the animators again and waits a new random delay before turning them
-	/// back on.
+	/// Each restart drops a stop still waiting, disables the animators again and waits a new random
+	/// delay before turning them back on.
 	/// </summary>
 	public void playAnimation()
 	{
+		StopCoroutine ("stopani");
 		if (ani != null) {
 			ani.enabled = false;
 			ani.speed = speed;

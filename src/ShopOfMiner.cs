@@ -174,14 +174,13 @@ public class ShopOfMiner : MonoBehaviour {
 	
 	
 	public bool UpgradeMiner(Cargo cargo, MinerManagement minerManager){
-		// Price of the next level, taken from TABLE_UPGRADECOST[LastMiner + 1]. Unlike hiring,
-		// this does not save immediately.
-		if(!cargo.moneyDecrease(TABLE_UPGRADECOST[(int)LastMiner + 1])){
+		// Price of the next level, taken from TABLE_UPGRADECOST[LastMiner + 1]; past the last type
+		// it fails. Unlike hiring, this does not save immediately.
+		if((int)LastMiner + 1 >= (int)ENUM.MinerId.End || !cargo.moneyDecrease(TABLE_UPGRADECOST[(int)LastMiner + 1])){
 			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 			return false;
 		}
 		SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.money);
-		// There is no upper bound. After the last type, it reads past the defined ids.
 		LastMiner = (ENUM.MinerId)((int)LastMiner + 1);
 		haveMinerList[(int)LastMiner] = true;
 		currentMiner = LastMiner;
@@ -195,7 +194,7 @@ public class ShopOfMiner : MonoBehaviour {
 		
 		// The same table gives the Viberanum price for this path. The lower entries for the later
 		// types suit that path.
-		if(cargo.getMineralAmount(ENUM.MineralId.Viberanum) < TABLE_UPGRADECOST[(int)LastMiner + 1]){
+		if((int)LastMiner + 1 >= (int)ENUM.MinerId.End || cargo.getMineralAmount(ENUM.MineralId.Viberanum) < TABLE_UPGRADECOST[(int)LastMiner + 1]){
 			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 			return false;
 		}

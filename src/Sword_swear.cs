@@ -39,6 +39,13 @@ public class Sword_swear : MonoBehaviour {
 
 
 
+	// Deactivation stops powerup, so its boost ends here and a later dig can start a new one.
+	void OnDisable(){
+		effect.SetActive (false);
+		isactive = false;
+		Drill.getInstance ().setProductSward (0);
+	}
+
 	void OnDestroy(){
 		effect.SetActive (false);
 		isactive = false;

@@ -39,6 +39,14 @@ public class Sword_time : MonoBehaviour {
 
 
 	
+	// Deactivation stops powerup, so its boost ends here and a later day change can start a new
+	// one.
+	void OnDisable(){
+		effect.SetActive (false);
+		isactive = false;
+		Drill.getInstance ().setProductSward (0);
+	}
+
 	void OnDestroy(){
 		effect.SetActive (false);
 		isactive = false;

@@ -12,6 +12,9 @@ public class mineralChestManager : Singleton<mineralChestManager> {
 
     public Queue<GameObject> queue_chest = new Queue<GameObject>();
 
+    // The pending disappear coroutine of each chest out of the pool, stopped when it is clicked.
+    private Dictionary<GameObject, Coroutine> disapears = new Dictionary<GameObject, Coroutine>();
+
     private void Awake() {
         // The pool is built once. When it is empty, spawns are skipped silently.
         for (int i = 0; i < 100; i++) {
@@ -73,7 +76,7 @@ public class mineralChestManager : Singleton<mineralChestManager> {
 
                             // Started by name with the object as argument, so the coroutine's name
                             // and parameter type must stay as they are.
-                            StartCoroutine("disapearChest", chset_obj);
+                            disapears[chset_obj] = StartCoroutine("disapearChest", chset_obj);
                             Singleton<putObjectOnTernel>.Instance.PutObjOnTernel(chset_obj, putDepth, putMiner);
                         }
                     }
@@ -99,9 +102,11 @@ public class mineralChestManager : Singleton<mineralChestManager> {
     }
 
     /// <summary>
-    /// Reads the values before deactivating and returning the chest to the pool.
+    /// Reads the values before deactivating and returning the chest to the pool, and stops its
+    /// disappear coroutine so that the chest goes back only once.
     /// </summary>
     public void ChestClicked(mineralChest clickedChest) {
+        StopCoroutine(disapears[clickedChest.gameObject]);
         Singleton<mineralChestGUI>.Instance.Show(clickedChest.MINERAL_id, clickedChest.MineralAmount);
         clickedChest.gameObject.SetActive(false);
         queue_chest.Enqueue(clickedChest.gameObject);

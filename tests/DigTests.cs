@@ -125,6 +125,24 @@ public class MineTests
 		}
 	}
 
+	/// <summary>
+	/// A sale within the 0.2 s that the miners take to stop sets them moving again for good.
+	/// </summary>
+	[Fact]
+	public void SellingRightAfterTheHoldFillsKeepsTheMinersMoving()
+	{
+		using (Play play = Crew(delegate { Play.Mineral(MineralId.Coal, 990); }))
+		{
+			Animator miner = GameObject.Find("minerBody_BasicMiner(Clone)").GetComponent<Animator>();
+			while (Cargo.getInstance().getCurCapacity() < 1000) play.Wait(1 / 60f);
+			play.Tap("UI Root/Camera/btn_cargo");
+			play.Tap("UI Root/Camera/panel_cargo/Panel_MineralSell/grid/frame_sell(Clone)[1]/btn_sell");
+			play.Wait(1);
+			Assert.True(miner.enabled);
+			Assert.Equal(1f, miner.speed);
+		}
+	}
+
 	[Fact]
 	public void CargoClipsLoadsAtTheMaximumAndKeepsVibraniumOutsideTheCapacity()
 	{

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using ENUM;
 using UnityEngine;
@@ -156,6 +157,10 @@ public class MineralChestPopupTests
 			play.Tap(popup + "openedChest/btn_get");
 			Assert.Equal(before + amount, Play.Amount(kind));
 			Assert.DoesNotContain(popup, play.Look());
+			// The tapped chest goes back to the pool once, not again when its 30 s are up.
+			play.Wait(31);
+			Queue<GameObject> pool = mineralChestManager.Instance.queue_chest;
+			Assert.Equal(pool.Count, pool.Distinct().Count());
 			Assert.Empty(Engine.Errors);
 		}
 	}

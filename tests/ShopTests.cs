@@ -233,4 +233,29 @@ public class MinerShopTests
 			Assert.Empty(Engine.Errors);
 		}
 	}
+
+	[Fact]
+	public void TheHighestMinerIsNotUpgradedFurther()
+	{
+		using (Play play = Steps.Shallow(delegate
+		{
+			PlayerPrefs.SetInt("minerNum_shop", 7);
+			PlayerPrefs.SetInt("minerNum_Manager", 7);
+			PlayerPrefs.SetInt("curMinerId_shop", (int)MinerId.TaesolronixClass3);
+			PlayerPrefs.SetInt("currentMiner_shop", (int)MinerId.TaesolronixClass3);
+			PlayerPrefs.SetInt("minerId_Manager", (int)MinerId.TaesolronixClass3);
+			PlayerPrefs.SetString("money_cargo", "9999999");
+			Play.Mineral(MineralId.Viberanum, 9999999);
+		}))
+		{
+			ShopOfMiner shop = ShopOfMiner.getInstance();
+			Cargo cargo = Cargo.getInstance();
+			Assert.False(shop.UpgradeMiner(cargo, MinerManagement.getInstance()));
+			Assert.False(shop.UpgradeMiner_AS_Vibera(cargo, MinerManagement.getInstance()));
+			Assert.Equal(MinerId.TaesolronixClass3, shop.getCurMiner());
+			Assert.Equal(9999999UL, Play.Money);
+			Assert.Equal(9999999UL, cargo.getMineralAmount(MineralId.Viberanum));
+			Assert.Empty(Engine.Errors);
+		}
+	}
 }

@@ -117,4 +117,38 @@ public class SwordTests
 			Assert.Empty(Engine.Errors);
 		}
 	}
+
+	/// <summary>
+	/// Hiding the drill during a boost ends it, and the next dig (oath) or day change (time)
+	/// brings it back.
+	/// </summary>
+	[Theory]
+	[InlineData(2, 100)]
+	[InlineData(3, 10)]
+	public void HiddenSwordEndsItsBoostAndBoostsAgainWhenShown(int set, int boost)
+	{
+		using (Play play = Play.Game(1000, 1e12f, delegate
+		{
+			PlayerPrefs.SetInt("curDrillId_drill", (int)DrillId.SwordDrill_1 + set);
+			PlayerPrefs.SetInt("curEngineId_drill", (int)EngineId.SwordEngine_1 + set);
+			PlayerPrefs.SetInt("curFanId_drill", (int)FanId.SwordFan_1 + set);
+		}))
+		{
+			Action trigger = delegate
+			{
+				int depth = Steps.Depth();
+				bool sun = Timer.getInstance().getSun();
+				play.Until(() => set == 2 ? Steps.Depth() > depth : Timer.getInstance().getSun() != sun, 300);
+			};
+			trigger();
+			Assert.Equal(boost, Boost(play));
+			GameObject part = ((Component)UnityEngine.Object.FindObjectOfType(set == 2 ? typeof(Sword_swear) : typeof(Sword_time))).gameObject;
+			part.SetActive(false);
+			part.SetActive(true);
+			Assert.Equal(1, Boost(play));
+			trigger();
+			Assert.Equal(boost, Boost(play));
+			Assert.Empty(Engine.Errors);
+		}
+	}
 }
