@@ -512,6 +512,7 @@ public class ControllCenter : MonoBehaviour {
 			yield return null;
 			if(q_obj_dragonbals[6] == null && questState[37] == StateofQuest.no) {
 				questState[37] = StateofQuest.complate;
+				q_obj_dragonbals_ufos[6].SetActive(true);
 				ui.acync(37);
 			}
 			yield return null;

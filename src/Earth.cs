@@ -169,7 +169,7 @@ public class Earth : MonoBehaviour {
 		if (depth % 2 == 1) {
 			bottom [0].transform.position = new Vector3 (bottom [0].transform.position.x, -1 * (3 * depth + 6), bottom [0].transform.position.z);
 				} else {
-			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (3 * depth + 6), bottom [0].transform.position.z);
+			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (3 * depth + 6), bottom [1].transform.position.z);
 				} 
 	}
 	

@@ -90,6 +90,7 @@ public class Frame_CraftEngine : MonoBehaviour {
               // The slot is switched on again before use, so a slot hidden earlier shows once
               // more.
               sprite_mineral[count_mineral_need].gameObject.SetActive(true);
+              lable_MineralNeeded[count_mineral_need].gameObject.SetActive(true);
               sprite_mineral[count_mineral_need].spriteName = ((ENUM.MineralId)i).ToString();
               lable_MineralNeeded[count_mineral_need].text = ShopOfDrill.TABLE_CRAFT_ENGINE[(int)id, i].ToString();
               count_mineral_need++;

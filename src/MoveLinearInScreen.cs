@@ -13,8 +13,7 @@ public class MoveLinearInScreen : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		transform.Translate(velocity*Time.deltaTime,0,0);
-		// Left wrap tests -xl, so the default xl=-1 wraps below x=1 but respawns at x=-1.
-		if (transform.position.x<-xl&&velocity<0)
+		if (transform.position.x<xl&&velocity<0)
 		transform.position=new Vector3(xr,transform.position.y,transform.position.z);
 		else if (transform.position.x>xr&&velocity>0)
 		transform.position=new Vector3(xl,transform.position.y,transform.position.z);

@@ -15,13 +15,13 @@ public class MoveLinearPingpong : MonoBehaviour {
 	void Update () {
 		transform.Translate(velocity*Time.deltaTime,0,0);
 		// Turning 180 on y flips local x, so Translate reverses while velocity keeps its sign;
-		// with isRotani false it never turns.
-		if (transform.position.x<-xl)
+		// with isRotani false it never turns. It turns only while still heading out of the bounds.
+		if (transform.position.x<xl&&transform.right.x*velocity<0)
 		{
 			if (isRotani)
 			transform.Rotate(new Vector3(0,180,0));
 		}
-		else if (transform.position.x>xr)
+		else if (transform.position.x>xr&&transform.right.x*velocity>0)
 		{
 			if (isRotani)
 			transform.Rotate (new Vector3(0,-180,0));

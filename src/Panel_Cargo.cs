@@ -44,10 +44,9 @@ public class Panel_Cargo : MonoBehaviour {
 	
 	public void openPanel_CargoCraft(){
 		
-		SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.click);
-		
-		// Acts as a toggle: a second press returns to the mineral sale view.
+		// Acts as a toggle: a second press returns to the mineral sale view, which clicks itself.
 		if (! Panel_CargoCraft.activeSelf) {
+			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.click);
 			Panel_CargoCraft.SetActive(true);
 			Panel_MineralSell.SetActive (false);
 

@@ -164,9 +164,9 @@ public class ShopOfCargo : MonoBehaviour {
 		int amountOfSubMineral;
 		int amountOfGetMineral;
 		if(amountOfControl < 1) {
-			// For example 0.2 gives (int)(1/0.2) = 5 Viberanum for one mineral. Float rounding can
-			// drop that by one. A table value of 0 leads to an integer cast of infinity.
-			amountOfSubMineral = (int)(1/amountOfControl);
+			// For example 0.2 gives 1/0.2 = 5 Viberanum for one mineral, rounded so that float
+			// error cannot drop it by one. A table value of 0 leads to rounding infinity.
+			amountOfSubMineral = Mathf.RoundToInt(1/amountOfControl);
 			amountOfGetMineral = 1;
 		}
 		

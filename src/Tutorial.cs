@@ -50,7 +50,7 @@ public class Tutorial : MonoBehaviour {
 		// This must come after the wait, because WaitForSeconds uses scaled time and would never
 		// finish at zero.
 		Time.timeScale = 0;
-		tutoVisible (0);
+		tutoVisible (t++);
 	}
 	
 	private void tutoVisible(int n){
