@@ -22,6 +22,19 @@ public class SwordTests
 	}
 
 	/// <summary>
+	/// A save that wears the whole sword set (0 light to 4 earth).
+	/// </summary>
+	static Action Wearing(int set)
+	{
+		return delegate
+		{
+			PlayerPrefs.SetInt("curDrillId_drill", (int)DrillId.SwordDrill_1 + set);
+			PlayerPrefs.SetInt("curEngineId_drill", (int)EngineId.SwordEngine_1 + set);
+			PlayerPrefs.SetInt("curFanId_drill", (int)FanId.SwordFan_1 + set);
+		};
+	}
+
+	/// <summary>
 	/// The set worn from the save digs a layer that lasts about a second; its boost is read at the
 	/// start, after that layer, 12 s later and when day turns to night.
 	/// </summary>
@@ -33,12 +46,7 @@ public class SwordTests
 	[InlineData(4, 4999, 2.1e13f, 1, 50, 50, 50)]
 	public void SwordSetBoostsTheDrillWhenItsTimeComes(int set, int depth, float hp, int atStart, int afterLayer, int later, int atNight)
 	{
-		using (Play play = Play.Game(depth, hp, delegate
-		{
-			PlayerPrefs.SetInt("curDrillId_drill", (int)DrillId.SwordDrill_1 + set);
-			PlayerPrefs.SetInt("curEngineId_drill", (int)EngineId.SwordEngine_1 + set);
-			PlayerPrefs.SetInt("curFanId_drill", (int)FanId.SwordFan_1 + set);
-		}))
+		using (Play play = Play.Game(depth, hp, Wearing(set)))
 		{
 			Assert.Equal(atStart, Boost(play));
 			play.Until(() => Steps.Depth() > depth, 5);
@@ -127,12 +135,7 @@ public class SwordTests
 	[InlineData(3, 10)]
 	public void HiddenSwordEndsItsBoostAndBoostsAgainWhenShown(int set, int boost)
 	{
-		using (Play play = Play.Game(1000, 1e12f, delegate
-		{
-			PlayerPrefs.SetInt("curDrillId_drill", (int)DrillId.SwordDrill_1 + set);
-			PlayerPrefs.SetInt("curEngineId_drill", (int)EngineId.SwordEngine_1 + set);
-			PlayerPrefs.SetInt("curFanId_drill", (int)FanId.SwordFan_1 + set);
-		}))
+		using (Play play = Play.Game(1000, 1e12f, Wearing(set)))
 		{
 			Action trigger = delegate
 			{
