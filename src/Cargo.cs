@@ -18,10 +18,10 @@ public class Cargo : MonoBehaviour {
 
 	private callback[] OnFullOfCapacitys = new callback[100];
 
-	private int callbackCount = 0;
+	private int fullCallbackCount = 0;
 
 	private callback[] OnUnloadOfMinerals = new callback[100];
-	private int callbackCount2 = 0;
+	private int unloadCallbackCount = 0;
 
 	public UILabel[] label_money;
 	public UILabel label_percent;
@@ -66,11 +66,11 @@ public class Cargo : MonoBehaviour {
 	
 	public void addUnloadOfCapacityListner(callback OnUnloadOfMineral) {
 		// Fixed 100 slots; a 101st listener throws IndexOutOfRangeException.
-		OnUnloadOfMinerals [callbackCount2++] = OnUnloadOfMineral;
+		OnUnloadOfMinerals [unloadCallbackCount++] = OnUnloadOfMineral;
 	}
 	
 	public void addFullOfCapacityListner(callback OnFullOfCapacity) {
-		OnFullOfCapacitys [callbackCount++] = OnFullOfCapacity;
+		OnFullOfCapacitys [fullCallbackCount++] = OnFullOfCapacity;
 	}
 
 	public void vibranumincrease_debug() {
@@ -96,7 +96,7 @@ public class Cargo : MonoBehaviour {
 		equipCargo (ID);
 
 		if (capacity >= maxCapacity) {
-			for (int i = 0; i < callbackCount; ++i) {
+			for (int i = 0; i < fullCallbackCount; ++i) {
 				OnFullOfCapacitys [i] ();
 			}
 		}
@@ -185,7 +185,7 @@ public class Cargo : MonoBehaviour {
 		// Unload listeners fire only when the hold was exactly full, and they fire before the
 		// amounts drop.
 		if (capacity == maxCapacity) {
-			for(int i=0; i<callbackCount2; ++i) {
+			for(int i=0; i<unloadCallbackCount; ++i) {
 				OnUnloadOfMinerals[i]();
 			}
 		}
@@ -219,7 +219,7 @@ public class Cargo : MonoBehaviour {
 			
 			capacity = maxCapacity;
 			
-			for(int i=0; i<callbackCount; ++i) {
+			for(int i=0; i<fullCallbackCount; ++i) {
 				OnFullOfCapacitys[i]();
 			}
 			
@@ -259,7 +259,7 @@ public class Cargo : MonoBehaviour {
 
 			capacity = maxCapacity;
 
-			for(int i=0; i<callbackCount; ++i) {
+			for(int i=0; i<fullCallbackCount; ++i) {
 				OnFullOfCapacitys[i]();
 			}
 

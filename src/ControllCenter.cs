@@ -551,8 +551,8 @@ public class ControllCenter : MonoBehaviour {
 		initQuest ();
 	}
 
-	public StateofQuest getQuestState(int queastnum) {
-		return questState [queastnum];
+	public StateofQuest getQuestState(int questNum) {
+		return questState [questNum];
 	}
 	
 	public string getQuestTitle (int questNum) {

@@ -23,7 +23,7 @@ public class Earth : MonoBehaviour {
 	private UIparent ui;
 	private static Earth instance;
 
-	int tt = 1;
+	int debugToggle = 1;
 
 	public void save()
 	{
@@ -42,7 +42,7 @@ public class Earth : MonoBehaviour {
 
 	public void DebugEarth()
 	{
-		tt*=-1;
+		debugToggle*=-1;
 	}
 
 	// Use this for initialization
@@ -240,11 +240,11 @@ public class Earth : MonoBehaviour {
 
 
 	/// <summary>
-	/// While DebugEarth has flipped tt to -1, every layer has 10 hit points.
+	/// While DebugEarth has flipped debugToggle to -1, every layer has 10 hit points.
 	/// </summary>
 	float getHp(int depth)
 	{
-		if (tt == -1)
+		if (debugToggle == -1)
 						return 10.0f;
 
 		// Depths 6001 to 12000 mirror back down, so 6500 is treated as 5500; depths past 12000

@@ -141,9 +141,9 @@ public class Frame_CraftDrill : MonoBehaviour
           // The set number is the text after the underscore, so SwordDrill_3 gives "3" and the
           // partners SwordFan_3 and SwordEngine_3. Enum.Parse throws if a partner with that name
           // is missing.
-          string[] DrillIndex = id.ToString().Split('_');
+          string[] nameParts = id.ToString().Split('_');
 
-          string number = DrillIndex[1];
+          string number = nameParts[1];
 
           string fanName = "SwordFan_" + number;
           string drillName = "SwordDrill_" + number;

@@ -131,9 +131,9 @@ public class Frame_CraftEngine : MonoBehaviour {
       {
           // Takes the set number from the name, so SwordEngine_2 gives "2" and the partners
           // SwordFan_2 and SwordDrill_2.
-          string[] DrillIndex = id.ToString().Split('_');
+          string[] nameParts = id.ToString().Split('_');
 
-          string number = DrillIndex[1];
+          string number = nameParts[1];
 
           string fanName = "SwordFan_" + number;
           string drillName = "SwordDrill_" + number;

@@ -126,9 +126,9 @@ public class Frame_CraftFan : MonoBehaviour {
       if ((int)id >= (int)ENUM.FanId.SwordFan_1)
       {
           // The split gives the set number, so SwordFan_4 gives "4".
-          string[] DrillIndex = id.ToString().Split('_');
+          string[] nameParts = id.ToString().Split('_');
 
-          string number = DrillIndex[1];
+          string number = nameParts[1];
 
           string fanName = "SwordFan_" + number;
           string drillName = "SwordDrill_" + number;

@@ -22,8 +22,8 @@ public class Panel_HireMiner : MonoBehaviour {
     {
         for (int i = 0; i < frame_MinerList.Count; i++)
         {
-            Frame_Miner converFrame = (Frame_Miner)frame_MinerList[i];
-            converFrame.Async();
+            Frame_Miner frame = (Frame_Miner)frame_MinerList[i];
+            frame.Async();
         }
     }
 

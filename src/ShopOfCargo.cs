@@ -159,21 +159,21 @@ public class ShopOfCargo : MonoBehaviour {
 	
 	
 	public bool ChangeVibranumToMineral(Cargo cargo, ENUM.MineralId id){
-		float amountOfControl = getInstance().getAmountOneVibranumToMineral(id);
+		float mineralsPerVibranum = getInstance().getAmountOneVibranumToMineral(id);
 		
 		int amountOfSubMineral;
 		int amountOfGetMineral;
-		if(amountOfControl < 1) {
+		if(mineralsPerVibranum < 1) {
 			// For example 0.2 gives 1/0.2 = 5 Viberanum for one mineral, rounded so that float
 			// error cannot drop it by one. A table value of 0 leads to rounding infinity.
-			amountOfSubMineral = Mathf.RoundToInt(1/amountOfControl);
+			amountOfSubMineral = Mathf.RoundToInt(1/mineralsPerVibranum);
 			amountOfGetMineral = 1;
 		}
 		
 		else {
 			amountOfSubMineral = 1;
 			// Fractional parts are dropped, and the table only holds whole numbers at 1 or above.
-			amountOfGetMineral =(int)amountOfControl ;			
+			amountOfGetMineral =(int)mineralsPerVibranum ;			
 		}
 		
 		// The capacity check counts only the gained amount and ignores the Viberanum that is
@@ -188,7 +188,7 @@ public class ShopOfCargo : MonoBehaviour {
 			return false;
 		}
 		Debug.Log(amountOfSubMineral);
-		Debug.Log(amountOfControl);
+		Debug.Log(mineralsPerVibranum);
 		cargo.unloadMineral(ENUM.MineralId.Viberanum,(ulong) amountOfSubMineral);
 		cargo.loadMineral(id,(ulong) amountOfGetMineral);
 		

@@ -6,7 +6,7 @@ public class Tutorial : MonoBehaviour {
 	public GameObject[] tutorials;
 	
 	private bool isStart;
-	private int t;
+	private int nextPage;
 	
 	// Use this for initialization
 	void Start () {
@@ -50,7 +50,7 @@ public class Tutorial : MonoBehaviour {
 		// This must come after the wait, because WaitForSeconds uses scaled time and would never
 		// finish at zero.
 		Time.timeScale = 0;
-		tutoVisible (t++);
+		tutoVisible (nextPage++);
 	}
 	
 	private void tutoVisible(int n){
@@ -68,9 +68,9 @@ public class Tutorial : MonoBehaviour {
 		// Clicks before polling finishes are ignored.
 		if(! isStart) return ;
 		
-		// Once t reaches the page count, this restores time scale, scrolling and panels, then
+		// Once nextPage reaches the page count, this restores time scale, scrolling and panels, then
 		// saves.
-		if (t == tutorials.Length) {
+		if (nextPage == tutorials.Length) {
 			Time.timeScale = 1;
 			
 			Scrolling.getInstance ().scrollingAble ();
@@ -85,7 +85,7 @@ public class Tutorial : MonoBehaviour {
 			return ;
 		}
 		
-		tutoVisible(t++);
+		tutoVisible(nextPage++);
 		
 	}
 }

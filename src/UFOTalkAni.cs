@@ -6,23 +6,23 @@ public class UFOTalkAni : MonoBehaviour {
 	/// <summary>
 	/// Starts at 1, so the first next() shows talk[1], not talk[0].
 	/// </summary>
-	private int i = 1;
+	private int nextTalk = 1;
 	public void next()
 	{
 		// The call one past the last entry hands control back to ufo and destroys this.
-		if(i < talk.Length)
+		if(nextTalk < talk.Length)
 		{
-			visTak(i);
+			showTalk(nextTalk);
 
-		}else if (i == talk.Length)
+		}else if (nextTalk == talk.Length)
 		{
 			ufo.TalkEnd();
 			Destroy(gameObject);
 		}
-		i++;
+		nextTalk++;
 	}
 	
-	private void visTak(int n)
+	private void showTalk(int n)
 	{
 		for(int i = 0; i<talk.Length; i++)
 		{

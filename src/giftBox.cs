@@ -47,19 +47,19 @@ public class giftBox : MonoBehaviour
     void Update()
     {
         // A ratio above 1 means the interval has passed; the bar is capped at full.
-        if (getGiftEnable() > 1f)
+        if (getGiftProgress() > 1f)
         {
             prog.value = 1f;
             light.SetActive(true);
         }
         else
         {
-            prog.value = getGiftEnable();
+            prog.value = getGiftProgress();
             light.SetActive(false);
         }
     }
 
-    private float getGiftEnable()
+    private float getGiftProgress()
     {
         TimeSpan time = DateTime.Now.Subtract(date_lastClicked);
         // For example, 90 s since the last ad gives 90 / 180 = 0.5.
@@ -71,7 +71,7 @@ public class giftBox : MonoBehaviour
 
     public void boxClick()
     {
-        if (getGiftEnable() > 1f)
+        if (getGiftProgress() > 1f)
         {
             // When no ad is ready, initialization is retried and the reward panel stays closed.
             if (!Singleton<managerOF_ADs>.Instance.isReadyToPlayAds())
@@ -82,7 +82,7 @@ public class giftBox : MonoBehaviour
             }
 
             panel_reward.SetActive(true);
-            label_reward.text = getReword() + string.Empty;
+            label_reward.text = getReward() + string.Empty;
         }
         else
         {
@@ -101,7 +101,7 @@ public class giftBox : MonoBehaviour
     {
         // Checked again because the panel may be open while the ratio is recomputed from the
         // clock.
-        if (getGiftEnable() > 1f)
+        if (getGiftProgress() > 1f)
         {
             panel_reward.SetActive(false);
             Singleton<managerOF_ADs>.Instance.showAD(HandleShowResult);
@@ -121,7 +121,7 @@ public class giftBox : MonoBehaviour
             case ShowResult.Finished:
                 // The reward is looked up at payment time, so a depth change while the ad plays
                 // changes the amount.
-                Cargo.getInstance().moneyIncrease((ulong)getReword());
+                Cargo.getInstance().moneyIncrease((ulong)getReward());
                 string format = "yyyyMMddHHmmss";
                 date_lastClicked = DateTime.Now;
                 PlayerPrefs.SetString("LastAdsTime", date_lastClicked.ToString(format));
@@ -141,7 +141,7 @@ public class giftBox : MonoBehaviour
     /// The first matching band wins, so the thresholds must stay in ascending order. Every depth
     /// matches some band.
     /// </summary>
-    private int getReword()
+    private int getReward()
     {
         if (Earth.getInstance().getdepth() < 5)
         {

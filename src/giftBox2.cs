@@ -53,7 +53,7 @@ public class giftBox2 : MonoBehaviour
             }
 
             panel_reward.SetActive(true);
-            label_reward.text = getReword() + string.Empty;
+            label_reward.text = getReward() + string.Empty;
         }
         else
         {
@@ -86,7 +86,7 @@ public class giftBox2 : MonoBehaviour
         switch (result)
         {
             case ShowResult.Finished:
-                Cargo.getInstance().moneyIncrease(getReword());
+                Cargo.getInstance().moneyIncrease(getReward());
                 // Only the last claimed depth is kept, so reaching any other depth re-enables the
                 // box.
                 PlayerPrefs.SetInt("LastAdsDepth", Earth.getInstance().getdepth());
@@ -108,7 +108,7 @@ public class giftBox2 : MonoBehaviour
     /// Returns ulong because the deepest bands, such as 2200000000, exceed int.MaxValue. The bands
     /// are ascending and the first match wins.
     /// </summary>
-    private ulong getReword()
+    private ulong getReward()
     {
         if (Earth.getInstance().getdepth() < 5)
         {

@@ -5,7 +5,7 @@ public class help_tween : MonoBehaviour {
     /// <summary>
     /// Page index from 0 to 2; each step slides 400 local units.
     /// </summary>
-    int c;
+    int page;
     void Start() {
 
     }
@@ -14,7 +14,7 @@ public class help_tween : MonoBehaviour {
     public void moveBefore()
     {
         // Stops at the first page so the content never drifts past its start.
-        if (c == 0)
+        if (page == 0)
             return; 
 
         // The target is taken from the current position, so pressing during a tween adds to a
@@ -24,12 +24,12 @@ public class help_tween : MonoBehaviour {
             "islocal", true,
             "time", .5f
             ));
-        c--;
+        page--;
     }
 
     public void moveNext()
     {
-        if (c == 2)
+        if (page == 2)
             return;
 
         iTween.MoveTo(gameObject, iTween.Hash(
@@ -37,7 +37,7 @@ public class help_tween : MonoBehaviour {
         "islocal", true,
         "time", .5f
         ));
-        c++;
+        page++;
     }
 
 }

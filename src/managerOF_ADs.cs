@@ -17,7 +17,7 @@ public class managerOF_ADs : Singleton<managerOF_ADs>
 
     private bool isInternetConnected;
 
-    private int RewordAmount;
+    private int RewardAmount;
 
     public string zoneId = "sss";
 

@@ -13,11 +13,11 @@ public class mineralChestGUI : Singleton<mineralChestGUI> {
     /// <summary>
     /// The sprite name must equal the ENUM.MineralId name.
     /// </summary>
-    public void Show(ENUM.MineralId MineralId, int amount) {
+    public void Show(ENUM.MineralId id, int amount) {
         UIparent.getInstance().beforeOpen();
         // The kind and amount are copied here, so the clicked chest object can be recycled before
         // getMineral runs.
-        mineralid = MineralId;
+        mineralid = id;
         mineralamount = amount;
 
         sprite_mineral.spriteName = mineralid.ToString();

@@ -45,11 +45,11 @@ public class mineralChestManager : Singleton<mineralChestManager> {
                         int putDepth = i;
                         // Picks a lane from 1 to the hired count (Range max is exclusive).
                         // PutObjOnTernel clamps it to 7.
-                        int putMiner = UnityEngine.Random.Range(1, curMinerNumber + 1);
+                        int lane = UnityEngine.Random.Range(1, curMinerNumber + 1);
                         if (queue_chest.Count > 0) {
-                            var chset_obj = queue_chest.Dequeue();
-                            chset_obj.SetActive(true);
-                            var chest = chset_obj.GetComponent<mineralChest>();
+                            var chestObj = queue_chest.Dequeue();
+                            chestObj.SetActive(true);
+                            var chest = chestObj.GetComponent<mineralChest>();
                             int amount = 0;
                             ENUM.MineralId mineralKind = ENUM.MineralId.Coal;
                             // A 1-in-100 roll gives 30% of a mineral the player still needs for an
@@ -76,8 +76,8 @@ public class mineralChestManager : Singleton<mineralChestManager> {
 
                             // Started by name with the object as argument, so the coroutine's name
                             // and parameter type must stay as they are.
-                            disapears[chset_obj] = StartCoroutine("disapearChest", chset_obj);
-                            Singleton<putObjectOnTernel>.Instance.PutObjOnTernel(chset_obj, putDepth, putMiner);
+                            disapears[chestObj] = StartCoroutine("disapearChest", chestObj);
+                            Singleton<putObjectOnTernel>.Instance.PutObjOnTernel(chestObj, putDepth, lane);
                         }
                     }
                 }
@@ -124,13 +124,11 @@ public class mineralChestManager : Singleton<mineralChestManager> {
             if (i == 0) {  //드릴
                 for (int drillindex = 0; drillindex < 19; drillindex++) {  //구매한 드릴들
                     if (ShopOfDrill.getInstance().getDrillPurchaseState((ENUM.DrillId)drillindex) == ENUM.StateOfPurchase.Unlock) {  //구매한 드릴에 대해
-                        var iiii = drillindex;
                         for (int mineralindex = 1; mineralindex < 27; mineralindex++) {  //광물들 중에서
-                            var iiiiii = mineralindex;
-                            int amount = (int)ShopOfDrill.TABLE_CRAFT_DRILL[iiii, iiiiii];
+                            int amount = (int)ShopOfDrill.TABLE_CRAFT_DRILL[drillindex, mineralindex];
                             if (amount > 0) {
-                                if ((int)Cargo.getInstance().getMineralAmount((ENUM.MineralId)iiiiii) < amount) {
-                                    return new needmineral((ENUM.MineralId)iiiiii, amount);
+                                if ((int)Cargo.getInstance().getMineralAmount((ENUM.MineralId)mineralindex) < amount) {
+                                    return new needmineral((ENUM.MineralId)mineralindex, amount);
                                 }
                             }
                         }
@@ -139,13 +137,11 @@ public class mineralChestManager : Singleton<mineralChestManager> {
 
                 for (int engineindex = 0; engineindex < 18; engineindex++) {
                     if (ShopOfDrill.getInstance().getEnginePurchaseState((ENUM.EngineId)engineindex) == ENUM.StateOfPurchase.Unlock) {
-                        var iiii = engineindex;
                         for (int mineralindex = 1; mineralindex < 27; mineralindex++) {  //광물들 중에서
-                            var iiiiii = mineralindex;
-                            int amount = (int)ShopOfDrill.TABLE_CRAFT_ENGINE[iiii, iiiiii];
+                            int amount = (int)ShopOfDrill.TABLE_CRAFT_ENGINE[engineindex, mineralindex];
                             if (amount > 0) {
-                                if ((int)Cargo.getInstance().getMineralAmount((ENUM.MineralId)iiiiii) < amount) {
-                                    return new needmineral((ENUM.MineralId)iiiiii, amount);
+                                if ((int)Cargo.getInstance().getMineralAmount((ENUM.MineralId)mineralindex) < amount) {
+                                    return new needmineral((ENUM.MineralId)mineralindex, amount);
                                 }
                             }
                         }
@@ -154,13 +150,11 @@ public class mineralChestManager : Singleton<mineralChestManager> {
 
                 for (int fanindex = 0; fanindex < 19; fanindex++) {
                     if (ShopOfDrill.getInstance().getFanPurchaseState((ENUM.FanId)fanindex) == ENUM.StateOfPurchase.Unlock) {
-                        var iiii = fanindex;
                         for (int mineralindex = 1; mineralindex < 27; mineralindex++) {  //광물들 중에서
-                            var iiiiii = mineralindex;
-                            int amount = (int)ShopOfDrill.TABLE_CRAFT_FAN[iiii, iiiiii];
+                            int amount = (int)ShopOfDrill.TABLE_CRAFT_FAN[fanindex, mineralindex];
                             if (amount > 0) {
-                                if ((int)Cargo.getInstance().getMineralAmount((ENUM.MineralId)iiiiii) < amount) {
-                                    return new needmineral((ENUM.MineralId)iiiiii, amount);
+                                if ((int)Cargo.getInstance().getMineralAmount((ENUM.MineralId)mineralindex) < amount) {
+                                    return new needmineral((ENUM.MineralId)mineralindex, amount);
                                 }
                             }
                         }

@@ -22,7 +22,7 @@ public class panel_ads : MonoBehaviour
     {
         UIparent.getInstance().open_panel_Ads();
         // The reward is read when the panel opens, from the depth at that moment.
-        label_rewordMoney.text = getReword().ToString();
+        label_rewordMoney.text = getReward().ToString();
     }
     public void Close()
     {
@@ -52,7 +52,7 @@ public class panel_ads : MonoBehaviour
     /// Thresholds are checked in rising order and the first match wins: depth 12 returns 25000. The
     /// top value, 2100000000, stays below int's maximum of 2147483647.
     /// </summary>
-    int getReword()
+    int getReward()
     {
         if (Earth.getInstance().getdepth() < 5) { return 1000; }
         if (Earth.getInstance().getdepth() < 10) { return 6000;  }

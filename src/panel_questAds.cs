@@ -24,7 +24,7 @@ public class panel_questAds : MonoBehaviour
         {
             label_remainTime.text = "지금 광고를 시청이 가능합니다.";
             // The shown reward is 36% of the depth tier, e.g. depth 7 gives 6000 * 0.36 = 2160.
-            label_money.text = ((int)(getReword()*0.36f)) + "";
+            label_money.text = ((int)(getReward()*0.36f)) + "";
             btn_ads.SetActive(true);
             return;
         }
@@ -49,66 +49,66 @@ public class panel_questAds : MonoBehaviour
     /// Maps depth to a flat reward by tier; every tier bound is exclusive, e.g. depth 5 is in the
     /// 6000 tier, and depth 100 or more gives 2100000000, just under int.MaxValue.
     /// </summary>
-    private int getReword()
+    private int getReward()
     {
-        int reword=0;
+        int reward=0;
 
         if(Earth.getInstance().getdepth()<5)
         {
-            reword = 1000;
+            reward = 1000;
         }
         else if(Earth.getInstance().getdepth()<10)
         {
-            reword = 6000;
+            reward = 6000;
         }
         else if (Earth.getInstance().getdepth() < 20)
         {
-            reword = 25000;
+            reward = 25000;
         }
         else if (Earth.getInstance().getdepth() < 25)
         {
-            reword = 40000;
+            reward = 40000;
         }
         else if (Earth.getInstance().getdepth() < 30)
         {
-            reword = 100000;
+            reward = 100000;
         }
         else if (Earth.getInstance().getdepth() < 35)
         {
-            reword = 200000;
+            reward = 200000;
         }
         else if (Earth.getInstance().getdepth() < 40)
         {
-            reword = 1000000;
+            reward = 1000000;
         }
         else if (Earth.getInstance().getdepth() < 45)
         {
-            reword = 3000000;
+            reward = 3000000;
         }
         else if (Earth.getInstance().getdepth() < 60)
         {
-            reword = 10000000;
+            reward = 10000000;
         }
         else if (Earth.getInstance().getdepth() < 70)
         {
-            reword = 100000000;
+            reward = 100000000;
         }
         else if (Earth.getInstance().getdepth() < 80)
         {
-            reword = 1000000000;
+            reward = 1000000000;
         }
         else if (Earth.getInstance().getdepth() < 100)
         {
-            reword = 2000000000;
+            reward = 2000000000;
         }
         else if (Earth.getInstance().getdepth() >= 100)
         {
-            reword = 2100000000;
+            reward = 2100000000;
         }
 
 
 
-        return reword;
+        return reward;
     }
 
 }

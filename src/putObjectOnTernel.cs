@@ -8,12 +8,12 @@ public class putObjectOnTernel : Singleton<putObjectOnTernel>
     /// The lane is clamped to 1–7. For example, depth 21 in lane 3 gives x = 0.5 + 2 × 1.12 = 2.74
     /// and y = -63.75.
     /// </summary>
-    public void PutObjOnTernel(GameObject obj, int depth, int number)
+    public void PutObjOnTernel(GameObject obj, int depth, int lane)
     {
-        if (number < 1) { number = 1; }
-        if (number > 7) { number = 7; }
+        if (lane < 1) { lane = 1; }
+        if (lane > 7) { lane = 7; }
 
-        Vector3 target_position = new Vector3(0.5f + (number - 1) * interval, -1 * depth * 3 - 0.75f, -4f);
+        Vector3 target_position = new Vector3(0.5f + (lane - 1) * interval, -1 * depth * 3 - 0.75f, -4f);
         obj.transform.position = target_position;
     }
 }

@@ -202,9 +202,9 @@ public class Scrolling : MonoBehaviour {
     /// ratio maps linearly onto sensitivity: 0 gives 0.05, 1 gives 0.25, 0.5 gives 0.15.
     /// </summary>
     public void adjustSensitive(float ratio) {
-        float min = 0.2f;
-        float esitive_gap = min * ratio;
-        sensitive = min_sensitive + esitive_gap;
+        float range = 0.2f;
+        float sensitive_gap = range * ratio;
+        sensitive = min_sensitive + sensitive_gap;
     }
 
     public void scrollingDisable() {
