@@ -31,7 +31,7 @@ public class Cargo : MonoBehaviour {
 	}
 
 	void setPercentOfCapacity() {
-		label_percent.text = ((float)getCurCapacity() * getDivMaxCapacity() * 100).ToString ("N1") + "%";
+		label_percent.text = (getCurCapacity() * getDivMaxCapacity() * 100).ToString ("N1") + "%";
 	}
 
 	public void save() {
@@ -145,7 +145,7 @@ public class Cargo : MonoBehaviour {
 
 	public void setMoneyLabel() {
 		for (int i=0; i<label_money.Length; ++i) {
-			label_money[i].text = money.ToString("N0") + "";
+			label_money[i].text = money.ToString("N0");
 		}
 	}
 

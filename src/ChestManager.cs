@@ -83,7 +83,7 @@ public class ChestManager : MonoBehaviour {
 		if(goldchestList.Count == 0)
 			return -1;
 
-		return (int)goldchestList.First.Value;
+		return goldchestList.First.Value;
 	}
 	
 	
@@ -103,8 +103,7 @@ public class ChestManager : MonoBehaviour {
 			
 		// Random range, rounded down to thousands. For depth 30 the range is 7500 to
 		// (0.1*(1369-576)*200)=15860, giving 7000 to 15000.
-		ulong money = (ulong)((Random.Range(250*depth , (int)((0.1f *((depth+7)*(depth+7)-24*24)*200)))/1000)*1000);
-		return money;
+		return (ulong)((Random.Range(250*depth , (int)((0.1f *((depth+7)*(depth+7)-24*24)*200)))/1000)*1000);
 		
 		
 	}

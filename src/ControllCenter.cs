@@ -300,7 +300,7 @@ public class ControllCenter : MonoBehaviour {
 		if (questState [questNum] == StateofQuest.complate) {
 			questState[questNum] = StateofQuest.rewarded;
 			// Throws if the reward string isn't a valid ulong or the quest row was never filled.
-			Cargo.getInstance().moneyIncrease((ulong.Parse (quests [questNum, 2])));
+			Cargo.getInstance().moneyIncrease(ulong.Parse (quests [questNum, 2]));
 			// ui.uis is indexed by quest number, so it needs more entries than the highest quest
 			// number.
 			ui.acync(questNum);

@@ -230,7 +230,7 @@ public class Earth : MonoBehaviour {
 	
 	void Awake() {
 		FileManager.getInstance ().addSaveFucns (save);
-		instance = GetComponent<Earth>();
+		instance = this;
 				}
 	
 	public static Earth getInstance() {
@@ -277,7 +277,7 @@ public class Earth : MonoBehaviour {
 				} else if (depth > 3000 && depth <= 5000) {
 						hp = (ulong)(TABLE_HP [500] + TABLE_HP [500] * 0.002f * (depth - 2800));
 				} else if (depth > 5000 && depth <= 6000) {
-						hp = (ulong)(TABLE_HP [500] + TABLE_HP [500] * 0.001f * (2000));
+						hp = (ulong)(TABLE_HP [500] + TABLE_HP [500] * 0.001f * 2000);
 				} else {
 						hp = (ulong)(TABLE_HP [500] + TABLE_HP [500] * 0.01f * (depth - 3000));
 				}

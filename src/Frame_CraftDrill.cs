@@ -136,7 +136,7 @@ public class Frame_CraftDrill : MonoBehaviour
       ENUM.DrillId drillId;
 
       // Every id from SwordDrill_1 upward is treated as a sword part.
-      if ((int)id >= (int)ENUM.DrillId.SwordDrill_1)
+      if (id >= ENUM.DrillId.SwordDrill_1)
       {
           // The set number is the text after the underscore, so SwordDrill_3 gives "3" and the
           // partners SwordFan_3 and SwordEngine_3. Enum.Parse throws if a partner with that name
@@ -180,16 +180,16 @@ public class Frame_CraftDrill : MonoBehaviour
           engineId = Drill.getInstance().getCurEngineId();
           drillId = Drill.getInstance().getCurDrillId();
 
-          if ((int)fanId >= (int)ENUM.FanId.SwordFan_1)
+          if (fanId >= ENUM.FanId.SwordFan_1)
           {
               Drill.getInstance().equipFan(ENUM.FanId.BasicFan);
           }
-          if ((int)engineId >= (int)ENUM.EngineId.SwordEngine_1)
+          if (engineId >= ENUM.EngineId.SwordEngine_1)
           {
               Drill.getInstance().equipEngine(ENUM.EngineId.BasicEngine);
           }
 
-          if ((int)drillId >= (int)ENUM.DrillId.SwordDrill_1)
+          if (drillId >= ENUM.DrillId.SwordDrill_1)
           {
               Drill.getInstance().equipDrill(ENUM.DrillId.BasicDrill);
           }

@@ -127,7 +127,7 @@ public class Frame_CraftEngine : MonoBehaviour {
       ENUM.EngineId engineId;
       ENUM.DrillId drillId;
 
-      if ((int)id >= (int)ENUM.EngineId.SwordEngine_1)
+      if (id >= ENUM.EngineId.SwordEngine_1)
       {
           // Takes the set number from the name, so SwordEngine_2 gives "2" and the partners
           // SwordFan_2 and SwordDrill_2.
@@ -171,16 +171,16 @@ public class Frame_CraftEngine : MonoBehaviour {
           engineId = Drill.getInstance().getCurEngineId();
           drillId = Drill.getInstance().getCurDrillId();
 
-          if ((int)fanId >= (int)ENUM.FanId.SwordFan_1)
+          if (fanId >= ENUM.FanId.SwordFan_1)
           {
               Drill.getInstance().equipFan(ENUM.FanId.BasicFan);
           }
-          if ((int)engineId >= (int)ENUM.EngineId.SwordEngine_1)
+          if (engineId >= ENUM.EngineId.SwordEngine_1)
           {
               Drill.getInstance().equipEngine(ENUM.EngineId.BasicEngine);
           }
 
-          if ((int)drillId >= (int)ENUM.DrillId.SwordDrill_1)
+          if (drillId >= ENUM.DrillId.SwordDrill_1)
           {
               Drill.getInstance().equipDrill(ENUM.DrillId.BasicDrill);
           }

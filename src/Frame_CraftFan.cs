@@ -123,7 +123,7 @@ public class Frame_CraftFan : MonoBehaviour {
       ENUM.EngineId engineId;
       ENUM.DrillId drillId;
 
-      if ((int)id >= (int)ENUM.FanId.SwordFan_1)
+      if (id >= ENUM.FanId.SwordFan_1)
       {
           // The split gives the set number, so SwordFan_4 gives "4".
           string[] nameParts = id.ToString().Split('_');
@@ -164,16 +164,16 @@ public class Frame_CraftFan : MonoBehaviour {
           engineId = Drill.getInstance().getCurEngineId();
           drillId = Drill.getInstance().getCurDrillId();
 
-          if ((int)fanId >= (int)ENUM.FanId.SwordFan_1)
+          if (fanId >= ENUM.FanId.SwordFan_1)
           {
               Drill.getInstance().equipFan(ENUM.FanId.BasicFan);
           }
-          if ((int)engineId >= (int)ENUM.EngineId.SwordEngine_1)
+          if (engineId >= ENUM.EngineId.SwordEngine_1)
           {
               Drill.getInstance().equipEngine(ENUM.EngineId.BasicEngine);
           }
 
-          if ((int)drillId >= (int)ENUM.DrillId.SwordDrill_1)
+          if (drillId >= ENUM.DrillId.SwordDrill_1)
           {
               Drill.getInstance().equipDrill(ENUM.DrillId.BasicDrill);
           }

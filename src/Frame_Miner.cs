@@ -86,11 +86,11 @@ public class Frame_Miner : MonoBehaviour {
         if (ShopOfMiner.getInstance().getHiredMinerNumber() < 7 && id != ENUM.MinerId.BasicMiner)
         {
             setState(ENUM.StateOfPurchase.Lock);
-        }else if(ShopOfMiner.getInstance().getHavingStateOfMiner(id) == true)
+        }else if(ShopOfMiner.getInstance().getHavingStateOfMiner(id))
         {
             setState(ENUM.StateOfPurchase.Have);
         }
-        else if ((int)id == (int)ShopOfMiner.getInstance().getHeightestLevelMinerIHave() + 1)
+        else if (id == ShopOfMiner.getInstance().getHeightestLevelMinerIHave() + 1)
         {
             setState(ENUM.StateOfPurchase.Unlock);
         }

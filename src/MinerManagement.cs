@@ -128,8 +128,7 @@ public class MinerManagement :MonoBehaviour{
     }
     public void setMinerGroupPosition(float cameraY)
     {
-        int depth2 = (int)(Mathf.Abs(cameraY) * div_depthUnit);
-        camdepth = depth2;
+        camdepth = (int)(Mathf.Abs(cameraY) * div_depthUnit);
         // The walls are shown only from depth row 6000 on.
         if (camdepth < 6000)
         {
@@ -155,7 +154,7 @@ public class MinerManagement :MonoBehaviour{
             }
         // Each group covers six depth rows, one row being three world units, so a group spans 18
         // units.
-        int groupDepth = (int)(depth2 * div_groupUnit);
+        int groupDepth = (int)(camdepth * div_groupUnit);
         int groupDepthmod = groupDepth % 3;
 
         // The group whose index equals groupDepth mod 3 sits on the current block, the next index

@@ -23,7 +23,7 @@ public class Panel_CarftDrill : MonoBehaviour {
         }
         // The container is sized to 18 rows, a fixed number, so it must be changed when the number
         // of cards changes.
-        Contaner.height = (int)(Grid_CraftDrill.cellHeight * (18));
+        Contaner.height = (int)(Grid_CraftDrill.cellHeight * 18);
         Grid_CraftDrill.Reposition();
     }
 

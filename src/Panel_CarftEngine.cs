@@ -23,7 +23,7 @@ public class Panel_CarftEngine : MonoBehaviour {
         }
         // The container is sized to 17 rows, a fixed number that must match the number of engine
         // cards.
-        Contaner.height = (int)(Grid_CraftEngine.cellHeight * (17));
+        Contaner.height = (int)(Grid_CraftEngine.cellHeight * 17);
         Grid_CraftEngine.Reposition();
     }
 

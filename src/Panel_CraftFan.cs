@@ -23,7 +23,7 @@ public class Panel_CraftFan : MonoBehaviour {
         }
         // The container is sized to 18 rows, a fixed number that must match the number of fan
         // cards.
-        Contaner.height = (int)(Grid_CraftFan.cellHeight * (18));
+        Contaner.height = (int)(Grid_CraftFan.cellHeight * 18);
         Grid_CraftFan.Reposition();
         // Turns the panel off and on again right after building the cards.
         this.gameObject.SetActive(false);

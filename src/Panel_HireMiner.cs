@@ -56,7 +56,7 @@ public class Panel_HireMiner : MonoBehaviour {
 
                 // Miners up to the current one are owned, the next one is buyable, and all later
                 // ones stay locked.
-                if (i <= (((int)ShopOfMiner.getInstance().getCurMiner())))
+                if (i <= (int)ShopOfMiner.getInstance().getCurMiner())
                     temp.GetComponent<Frame_Miner>().setFrame(StateOfPurchase.Have, ((MinerId)i),parent);
                 else if (i == ((int)ShopOfMiner.getInstance().getCurMiner() + 1))
                     temp.GetComponent<Frame_Miner>().setFrame(StateOfPurchase.Unlock, ((MinerId)i),parent);
@@ -67,7 +67,7 @@ public class Panel_HireMiner : MonoBehaviour {
 
         }
         // The scroll container is sized for 11 rows regardless of how many frames were added.
-        Contaner.height = (int)(Grid_Frames.cellHeight * (11));
+        Contaner.height = (int)(Grid_Frames.cellHeight * 11);
         Grid_Frames.Reposition();
 
         // Runs after Reposition so every new frame is refreshed once before the first draw.

@@ -21,14 +21,14 @@ public class Panel_MineralChanger : MonoBehaviour {
             if (i == 25) //비브라늄
                 continue;
             GameObject temp = NGUITools.AddChild(Grid_Mineral.gameObject, prefab_Frame_Mineral);
-            (temp.GetComponent<Frame_changer>()).setMineral(((ENUM.MineralId)i));
+            temp.GetComponent<Frame_changer>().setMineral((ENUM.MineralId)i);
 
             // One divider per two frames gives the striped background.
             if(i%2==1)
             NGUITools.AddChild(Grid_Section.gameObject,prefab_SectionDivide);
         }
         // Height reserves 26 rows even though only 25 frames are added.
-        Contaner.height = (int)(Grid_Mineral.cellHeight * (26));
+        Contaner.height = (int)(Grid_Mineral.cellHeight * 26);
         Grid_Mineral.Reposition();
         Grid_Section.Reposition();
         cargo = Cargo.getInstance();

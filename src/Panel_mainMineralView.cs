@@ -32,7 +32,7 @@ public class Panel_mainMineralView : MonoBehaviour {
 
         }
 
-        Contaner.height = (int)(grid.cellHeight * (26));
+        Contaner.height = (int)(grid.cellHeight * 26);
 
         grid.Reposition();
         gridBacground.Reposition();

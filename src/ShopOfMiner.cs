@@ -176,12 +176,12 @@ public class ShopOfMiner : MonoBehaviour {
 	public bool UpgradeMiner(Cargo cargo, MinerManagement minerManager){
 		// Price of the next level, taken from TABLE_UPGRADECOST[LastMiner + 1]; past the last type
 		// it fails. Unlike hiring, this does not save immediately.
-		if((int)LastMiner + 1 >= (int)ENUM.MinerId.End || !cargo.moneyDecrease(TABLE_UPGRADECOST[(int)LastMiner + 1])){
+		if(LastMiner + 1 >= ENUM.MinerId.End || !cargo.moneyDecrease(TABLE_UPGRADECOST[(int)LastMiner + 1])){
 			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 			return false;
 		}
 		SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.money);
-		LastMiner = (ENUM.MinerId)((int)LastMiner + 1);
+		LastMiner = LastMiner + 1;
 		haveMinerList[(int)LastMiner] = true;
 		currentMiner = LastMiner;
 		currentMiner = currentMiner;
@@ -194,7 +194,7 @@ public class ShopOfMiner : MonoBehaviour {
 		
 		// The same table gives the Viberanum price for this path. The lower entries for the later
 		// types suit that path.
-		if((int)LastMiner + 1 >= (int)ENUM.MinerId.End || cargo.getMineralAmount(ENUM.MineralId.Viberanum) < TABLE_UPGRADECOST[(int)LastMiner + 1]){
+		if(LastMiner + 1 >= ENUM.MinerId.End || cargo.getMineralAmount(ENUM.MineralId.Viberanum) < TABLE_UPGRADECOST[(int)LastMiner + 1]){
 			SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.fail);
 			return false;
 		}
@@ -202,7 +202,7 @@ public class ShopOfMiner : MonoBehaviour {
 		cargo.unloadMineral(ENUM.MineralId.Viberanum, TABLE_UPGRADECOST[(int)LastMiner + 1]);
 							 
 							 SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.craft);
-		LastMiner = (ENUM.MinerId)((int)LastMiner + 1);
+		LastMiner = LastMiner + 1;
 		haveMinerList[(int)LastMiner] = true;
 		currentMiner = LastMiner;
 		currentMiner = currentMiner;

@@ -30,7 +30,7 @@ public class TalkEvent_Start : MonoBehaviour {
 		Scrolling.getInstance ().clickDisabled_collider.SetActive (false);
 		Scrolling.getInstance ().scrollingAble ();
 		endingNotify.Execute ();
-		Destroy (talkBox_instance.gameObject);
+		Destroy (talkBox_instance);
 	}
 
 	public void next(){

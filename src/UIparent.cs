@@ -250,7 +250,7 @@ public class UIparent : MonoBehaviour {
 	/// </summary>
 	void Awake()
 	{
-		instance = GetComponent<UIparent>();
+		instance = this;
 	}
 	
 	

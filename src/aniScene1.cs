@@ -62,7 +62,7 @@ public class aniScene1 : MonoBehaviour {
 	public void onDrill()
 	{
 		drill.enabled = true;
-		fan.gameObject.GetComponent<RationObj>().enabled = true;
+		fan.GetComponent<RationObj>().enabled = true;
 	}
 	/// <summary>
 	/// g1 and g2 are paired by index, so g2 needs at least as many entries as g1.

@@ -63,9 +63,7 @@ public class giftBox : MonoBehaviour
     {
         TimeSpan time = DateTime.Now.Subtract(date_lastClicked);
         // For example, 90 s since the last ad gives 90 / 180 = 0.5.
-        float prog = (float)time.TotalSeconds / GIFTINTERVAL;
-
-        return prog;
+        return (float)time.TotalSeconds / GIFTINTERVAL;
     }
 
 

@@ -42,7 +42,6 @@ public class mineralChestManager : Singleton<mineralChestManager> {
 
                 for (int i = 21; i < Earth.getInstance().getdepth(); i++) {
                     if (UnityEngine.Random.Range(0, 60) < curMiner && UnityEngine.Random.Range(0, 90) < curMinerNumber) {
-                        int putDepth = i;
                         // Picks a lane from 1 to the hired count (Range max is exclusive).
                         // PutObjOnTernel clamps it to 7.
                         int lane = UnityEngine.Random.Range(1, curMinerNumber + 1);
@@ -60,24 +59,24 @@ public class mineralChestManager : Singleton<mineralChestManager> {
                                 amount = (int)(mineral.amount * 0.3f);
                             } else {
                                 var maxmineral = getMaxMineralAsDepth(i);
-                                var maxAmount = UnityEngine.Random.Range(300, 600) * putDepth;
+                                var maxAmount = UnityEngine.Random.Range(300, 600) * i;
                                 mineralKind = (ENUM.MineralId)UnityEngine.Random.Range(1, (int)maxmineral + 1);
                                 // Rarer kinds get much less: the amount is divided by the id
                                 // cubed. For example, at depth 30 a roll of 400 gives 12000, and
                                 // kind 3 gets 12000 / 27 = 444.
-                                amount = (int)(maxAmount / ((int)mineralKind * (int)mineralKind * (int)mineralKind));
+                                amount = maxAmount / ((int)mineralKind * (int)mineralKind * (int)mineralKind);
                                 // One in five regular chests is empty.
                                 if (UnityEngine.Random.Range(0, 5) == 1) {
                                     amount = 0;
                                 }
                             }
-                            Debug.Log("!!!!!!!!!!!!!!!!!  " + putDepth);
+                            Debug.Log("!!!!!!!!!!!!!!!!!  " + i);
                             chest.setProperty(mineralKind, amount);
 
                             // Started by name with the object as argument, so the coroutine's name
                             // and parameter type must stay as they are.
                             disapears[chestObj] = StartCoroutine("disapearChest", chestObj);
-                            Singleton<putObjectOnTernel>.Instance.PutObjOnTernel(chestObj, putDepth, lane);
+                            Singleton<putObjectOnTernel>.Instance.PutObjOnTernel(chestObj, i, lane);
                         }
                     }
                 }

@@ -31,7 +31,7 @@ public class panel_ads : MonoBehaviour
 
     public void btn_showAdsClicked()
     {
-        if (managerOF_ADs.Instance.isReadyToPlayAds() == true)
+        if (managerOF_ADs.Instance.isReadyToPlayAds())
         {
             UIparent.getInstance().closePanel();
         }

@@ -13,7 +13,6 @@ public class putObjectOnTernel : Singleton<putObjectOnTernel>
         if (lane < 1) { lane = 1; }
         if (lane > 7) { lane = 7; }
 
-        Vector3 target_position = new Vector3(0.5f + (lane - 1) * interval, -1 * depth * 3 - 0.75f, -4f);
-        obj.transform.position = target_position;
+        obj.transform.position = new Vector3(0.5f + (lane - 1) * interval, -1 * depth * 3 - 0.75f, -4f);
     }
 }
