@@ -155,8 +155,8 @@ public class FileManager : MonoBehaviour {
 		Screen.fullScreen = true;
 		Screen.orientation = ScreenOrientation.Portrait;
 		
-		// -1 means never sleep, which keeps the screen on.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Kept across scene loads so the load coroutine and the loading camera survive the switch.
 		DontDestroyOnLoad(gameObject);
 	}

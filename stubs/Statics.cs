@@ -1,6 +1,6 @@
-// Stand-in for Unity's static services: Time, Debug, Screen, Input (fed by the player's commands),
-// PlayerPrefs (kept in the file that the setting PLAYERPREFS names), Application (scene loading
-// and quitting), AsyncOperation and WaitForSeconds.
+// Stand-in for Unity's static services: Time, Debug, Screen, SleepTimeout, Input (fed by the
+// player's commands), PlayerPrefs (kept in the file that the setting PLAYERPREFS names),
+// Application (scene loading and quitting), AsyncOperation and WaitForSeconds.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,6 +33,11 @@ namespace UnityEngine
 	}
 
 	public enum ScreenOrientation { Portrait = 1 }
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
 
 	public static class Screen
 	{
