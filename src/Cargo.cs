@@ -86,7 +86,7 @@ public class Cargo : MonoBehaviour {
 		for (int i=1; i<26; ++i) {
 			_capacity += minerals[i];
 		}
-		_capacity -= minerals[25];
+		_capacity -= minerals[(int)ENUM.MineralId.Viberanum];
 		
 		capacity = _capacity;
 		

@@ -46,7 +46,7 @@ public class ChestManager : MonoBehaviour {
 		int hiredMiner = Random.Range(0, minerShop.getHiredMinerNumber());
 		
 		// Rows are 3 units apart going downward. For example depth 30 gives y = -90.55.
-		GameObject obj = (GameObject)Instantiate(Chest_prefab, new Vector3(1.15f+hiredMiner*interval, (-1)*depth*3 - 0.55f, -4), Quaternion.identity);
+		GameObject obj = (GameObject)Instantiate(Chest_prefab, new Vector3(1.15f+hiredMiner*interval, (-1)*depth*ENUM.Unit.DEPTHUNIT - 0.55f, -4), Quaternion.identity);
 		obj.GetComponent<Chest>().depth = depth;
 		// A second chest at the same depth replaces the record of the first.
 		chestList[depth] = obj.GetComponent<Chest>();
@@ -71,7 +71,7 @@ public class ChestManager : MonoBehaviour {
 	{
 		int hiredMiner = Random.Range(0, minerShop.getHiredMinerNumber());
 		
-		GameObject obj = (GameObject)Instantiate(prefab_goldChest, new Vector3(1.15f+hiredMiner*interval, (-1)*depth*3 - 0.55f, -4), Quaternion.identity);
+		GameObject obj = (GameObject)Instantiate(prefab_goldChest, new Vector3(1.15f+hiredMiner*interval, (-1)*depth*ENUM.Unit.DEPTHUNIT - 0.55f, -4), Quaternion.identity);
 		obj.GetComponent<Chest>().depth = depth;
 		LinkedListNode<int> node = new LinkedListNode<int>(depth);
 		// The newest gold chest is first, and getExistGoldchestDepth reports that one.

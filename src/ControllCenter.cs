@@ -374,7 +374,7 @@ public class ControllCenter : MonoBehaviour {
 			}
 			yield return null;
 			// Requires exactly seven miners, not seven or more.
-			if(minermanager.getMinernumber() == 7 && questState[12] == StateofQuest.no) {
+			if(minermanager.getMinernumber() == ShopOfMiner.maxHire && questState[12] == StateofQuest.no) {
 				questState[12] = StateofQuest.complate;
 				ui.acync(12);
 			}

@@ -79,11 +79,11 @@ public class Earth : MonoBehaviour {
 		// The two bottom pieces swap by depth parity: the odd one sits at 3*depth+6 below zero and
 		// the even one at 3*(depth-1)+6, so depth 4 puts bottom[0] at -15 and bottom[1] at -18.
 		if (depth % 2 == 0) {
-			bottom [0].transform.position = new Vector3 (bottom [0].transform.position.x, -1 * (3 * (depth - 1) + 6), bottom [0].transform.position.z);
-			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (3 * depth + 6), bottom [1].transform.position.z);
+			bottom [0].transform.position = new Vector3 (bottom [0].transform.position.x, -1 * (ENUM.Unit.DEPTHUNIT * (depth - 1) + 6), bottom [0].transform.position.z);
+			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (ENUM.Unit.DEPTHUNIT * depth + 6), bottom [1].transform.position.z);
 				} else {
-			bottom [0].transform.position = new Vector3 (bottom [0].transform.position.x, -1 * (3 * depth + 6), bottom [0].transform.position.z);
-			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (3 * (depth - 1) + 6), bottom [1].transform.position.z);
+			bottom [0].transform.position = new Vector3 (bottom [0].transform.position.x, -1 * (ENUM.Unit.DEPTHUNIT * depth + 6), bottom [0].transform.position.z);
+			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (ENUM.Unit.DEPTHUNIT * (depth - 1) + 6), bottom [1].transform.position.z);
 				} 
 		
 	}
@@ -167,24 +167,24 @@ public class Earth : MonoBehaviour {
 	void setBottom()
 	{
 		if (depth % 2 == 1) {
-			bottom [0].transform.position = new Vector3 (bottom [0].transform.position.x, -1 * (3 * depth + 6), bottom [0].transform.position.z);
+			bottom [0].transform.position = new Vector3 (bottom [0].transform.position.x, -1 * (ENUM.Unit.DEPTHUNIT * depth + 6), bottom [0].transform.position.z);
 				} else {
-			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (3 * depth + 6), bottom [1].transform.position.z);
+			bottom [1].transform.position = new Vector3 (bottom [1].transform.position.x, -1 * (ENUM.Unit.DEPTHUNIT * depth + 6), bottom [1].transform.position.z);
 				} 
 	}
 	
 	public void setTunnel(int depth)
 	{
-		ui.getLabel_km (depth).transform.position = new Vector3 (0, -1 * depth * 3 - 1.1f, -30);
+		ui.getLabel_km (depth).transform.position = new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT - 1.1f, -30);
 
 		for(int i = 0; i < 5; i++){
-			Instantiate (prefab_explode, new Vector3 (i*2, -1 * depth * 3+0.2f, -19), Quaternion.identity);
+			Instantiate (prefab_explode, new Vector3 (i*2, -1 * depth * ENUM.Unit.DEPTHUNIT+0.2f, -19), Quaternion.identity);
 				}
 
 		// Explosions and labels are still placed below 3000, but tunnel prefabs stop there.
 		if (depth > 3000)
 						return;
-		Instantiate (prefab_tunnel, new Vector3 (0, -1 * depth * 3, 10), Quaternion.identity);
+		Instantiate (prefab_tunnel, new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT, 10), Quaternion.identity);
 	}
 	
 	
@@ -197,35 +197,35 @@ public class Earth : MonoBehaviour {
 		// 2nd, 10th or 15th, to cut down how many are placed.
 		if(gamedepth == depth)
 		{
-			ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * 3 - 1.1f, -30);
+			ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT - 1.1f, -30);
 		}else if(gamedepth >3000 && gamedepth <5000)
 		{
 			if(depth %2 ==0)
 			{
-				ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * 3 - 1.1f, -30);
+				ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT - 1.1f, -30);
 					}
 				}else if(gamedepth>5000 && gamedepth < 7000)
 		{
 			if(depth % 10 == 0)
 			{
-				ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * 3 - 1.1f, -30);
+				ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT - 1.1f, -30);
 					}
 		}else if(gamedepth>6000)
 		{
 			if(depth % 15 == 0)
 				{
-				ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * 3 - 1.1f, -30);
+				ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT - 1.1f, -30);
 					}
 		}else
 		{
-			ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * 3 - 1.1f, -30);
+			ui.getLabel_km (depth ).transform.position = new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT - 1.1f, -30);
 		}
 
 
 
 				if (depth > 3000)
 						return;
-				Instantiate (prefab_tunnel, new Vector3 (0, -1 * depth * 3, 10), Quaternion.identity);
+				Instantiate (prefab_tunnel, new Vector3 (0, -1 * depth * ENUM.Unit.DEPTHUNIT, 10), Quaternion.identity);
 		}
 	
 	void Awake() {

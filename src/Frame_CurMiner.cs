@@ -24,7 +24,7 @@ public class Frame_CurMiner : MonoBehaviour {
     lable_hireCost.text = ShopOfMiner.getInstance().getHireCost().ToString();
 	  sprite_main.spriteName = minerId.ToString();
     // When seven miners are hired, the hire cost is replaced by MAX.
-    if(ShopOfMiner.getInstance().getHiredMinerNumber()==7)
+    if(ShopOfMiner.getInstance().getHiredMinerNumber()==ShopOfMiner.maxHire)
     {
       lable_hireCost.text = "MAX";
     }

@@ -83,7 +83,7 @@ public class Frame_Miner : MonoBehaviour {
         // Every miner except BasicMiner stays locked until seven miners are hired. After that,
         // owned miners are shown as owned, only the one level above the highest owned can be
         // upgraded to, and the rest stay locked.
-        if (ShopOfMiner.getInstance().getHiredMinerNumber() < 7 && id != ENUM.MinerId.BasicMiner)
+        if (ShopOfMiner.getInstance().getHiredMinerNumber() < ShopOfMiner.maxHire && id != ENUM.MinerId.BasicMiner)
         {
             setState(ENUM.StateOfPurchase.Lock);
         }else if(ShopOfMiner.getInstance().getHavingStateOfMiner(id))

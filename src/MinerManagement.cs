@@ -108,7 +108,7 @@ public class MinerManagement :MonoBehaviour{
             {
                 for (int k = 0; k < 7; k++)
                 {
-                    GameObject miner = (GameObject)Instantiate(miner_empty, new Vector3(0.7f + k * interval, -1 * i * 3 - 0.63f, 1), Quaternion.identity);
+                    GameObject miner = (GameObject)Instantiate(miner_empty, new Vector3(0.7f + k * interval, -1 * i * ENUM.Unit.DEPTHUNIT - 0.63f, 1), Quaternion.identity);
                     miner.GetComponent<Miner>().setMiner(shop.getMinerPrefab(ID), shop.getMinerSpeed(ID), i, digable);
                     minerList.Add(miner);
                     // Columns at or past minerNum stay hidden until addMiner turns them on.
@@ -121,7 +121,7 @@ public class MinerManagement :MonoBehaviour{
                 }
             }
             // Groups start 18 units apart, matching the spacing used by setMinerGroupPosition.
-            group_miner[j].transform.position = new Vector3(0, -3 * j * groupDepthUnit, 0);
+            group_miner[j].transform.position = new Vector3(0, -ENUM.Unit.DEPTHUNIT * j * groupDepthUnit, 0);
 
         }
 
@@ -164,19 +164,19 @@ public class MinerManagement :MonoBehaviour{
         switch (groupDepthmod)
         {
             case 0:
-                group_miner[0].transform.position = new Vector3(0, -1*groupDepth * 3 * groupDepthUnit, 0);
-                group_miner[1].transform.position = new Vector3(0, -1*(groupDepth+1) * 3 * groupDepthUnit, 0);
-                group_miner[2].transform.position = new Vector3(0, -1*(groupDepth-1) * 3 * groupDepthUnit, 0);
+                group_miner[0].transform.position = new Vector3(0, -1*groupDepth * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
+                group_miner[1].transform.position = new Vector3(0, -1*(groupDepth+1) * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
+                group_miner[2].transform.position = new Vector3(0, -1*(groupDepth-1) * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
                 break;
             case 1:
-                group_miner[0].transform.position = new Vector3(0, -1*(groupDepth-1) * 3 * groupDepthUnit, 0);
-                group_miner[1].transform.position = new Vector3(0, -1*groupDepth * 3 * groupDepthUnit, 0);
-                group_miner[2].transform.position = new Vector3(0, -1*(groupDepth + 1) * 3 * groupDepthUnit, 0);
+                group_miner[0].transform.position = new Vector3(0, -1*(groupDepth-1) * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
+                group_miner[1].transform.position = new Vector3(0, -1*groupDepth * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
+                group_miner[2].transform.position = new Vector3(0, -1*(groupDepth + 1) * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
                 break;
             case 2:
-                group_miner[0].transform.position = new Vector3(0, -1*(groupDepth+1) * 3 * groupDepthUnit, 0);
-                group_miner[1].transform.position = new Vector3(0, -1*(groupDepth-1) * 3 * groupDepthUnit, 0);
-                group_miner[2].transform.position = new Vector3(0, -1*groupDepth * 3 * groupDepthUnit, 0);
+                group_miner[0].transform.position = new Vector3(0, -1*(groupDepth+1) * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
+                group_miner[1].transform.position = new Vector3(0, -1*(groupDepth-1) * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
+                group_miner[2].transform.position = new Vector3(0, -1*groupDepth * ENUM.Unit.DEPTHUNIT * groupDepthUnit, 0);
                 break;
         }
 
@@ -353,7 +353,7 @@ public class MinerManagement :MonoBehaviour{
         levels = GetComponent<TableLevels>();
 
         // One depth row is three world units; one group is six rows.
-        div_depthUnit = 1.0f / 3.0f;
+        div_depthUnit = 1.0f / ENUM.Unit.DEPTHUNIT;
         div_groupUnit = 1.0f / groupDepthUnit;
         
     }

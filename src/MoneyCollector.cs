@@ -66,7 +66,7 @@ public class MoneyCollector : UFOSTUFF {
 
 		transform.position = new Vector3 (transform.position.x, -120f,transform.position.z); //up robby
 
-		div_depthUnit = 1f / 3f;
+		div_depthUnit = 1f / ENUM.Unit.DEPTHUNIT;
 
 	}
 

@@ -40,7 +40,7 @@ public class Panel_HireMiner : MonoBehaviour {
                 GameObject temp = NGUITools.AddChild(Grid_Frames.gameObject, prefab_frame_CarftDrill);
                 frame_MinerList.Add(temp.GetComponent<Frame_Miner>());
 
-                if (i == 1)
+                if (i == (int)MinerId.BasicMiner)
                     temp.GetComponent<Frame_Miner>().setFrame(StateOfPurchase.Have, ((MinerId)i), parent);
                 else
                     temp.GetComponent<Frame_Miner>().setFrame(StateOfPurchase.Lock, ((MinerId)i),parent);

@@ -18,7 +18,7 @@ public class Panel_MineralChanger : MonoBehaviour {
         // Mineral ids 1 to 26; id 25 is skipped because it is the currency being traded.
         for (int i = 1; i < 27; i++)
         {
-            if (i == 25) //비브라늄
+            if (i == (int)ENUM.MineralId.Viberanum) //비브라늄
                 continue;
             GameObject temp = NGUITools.AddChild(Grid_Mineral.gameObject, prefab_Frame_Mineral);
             temp.GetComponent<Frame_changer>().setMineral((ENUM.MineralId)i);

@@ -229,7 +229,7 @@ public class ShopOfCargo : MonoBehaviour {
 		FileManager.getInstance().addSaveFucns(new FileManager.saveFunc(save));
 		instance = this;
 		// The basic cargo, index 1, always starts out owned. load() may overwrite it.
-		Cargo_PurchaseState[1] =ENUM.StateOfPurchase.Have;		
+		Cargo_PurchaseState[(int)ENUM.CargoId.BasicCargo] =ENUM.StateOfPurchase.Have;		
 		init_costMineral();
 		init_costUnlockTable();	
 		init_craftTable();
@@ -304,17 +304,17 @@ public class ShopOfCargo : MonoBehaviour {
 	private void init_capacity()
 	{
 		// Index 0 is left at 0. Only cargo ids 1 to 11 have a capacity.
-		TABLE_CAPACITY[1] = 1000;
-		TABLE_CAPACITY[2] = 5000;
-		TABLE_CAPACITY[3] = 30000;
-		TABLE_CAPACITY[4] = 250000;
-		TABLE_CAPACITY[5] = 500000;
-		TABLE_CAPACITY[6] = 1000000;
-		TABLE_CAPACITY[7] = 2000000;
-		TABLE_CAPACITY[8] = 5000000;
-		TABLE_CAPACITY[9] = 10000000;
-		TABLE_CAPACITY[10] = 25000000;
-		TABLE_CAPACITY[11] = 50000000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.BasicCargo] = 1000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.CopperCargo] = 5000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.SilverCargo] = 30000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.GoldCargo] = 250000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.PlatinumCargo] = 500000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.DiamondCargo] = 1000000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.TantalizerCargo] = 2000000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.FayanightCargo] = 5000000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.BlackopalCargo] = 10000000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.RedDiamondCargo] = 25000000;
+		TABLE_CAPACITY[(int)ENUM.CargoId.ObsidianCargo] = 50000000;
 		
 	}
 	

@@ -356,7 +356,7 @@ public class ShopOfDrill : MonoBehaviour {
 			int engine = tier < (int)ENUM.DrillId.UraniumDrill ? tier : tier - 1;
 			TABLE_ENGINE_UNLOCKCOST[engine] = TIER_UNLOCKCOST[tier - 1];
 			TABLE_ENGINE_POWER[engine] = TIER_POWER[tier - 1] / 2;
-			TABLE_ENGINE_BUSTER[engine] = tier > 13 ? 1f + 0.5f * (tier - 13) : 1f;
+			TABLE_ENGINE_BUSTER[engine] = tier > (int)ENUM.DrillId.UraniumDrill ? 1f + 0.5f * (tier - (int)ENUM.DrillId.UraniumDrill) : 1f;
 			for(int i = 1; i < 27; i++){
 				TABLE_CRAFT_ENGINE[engine, i] = recipe[i];
 			}

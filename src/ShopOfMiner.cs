@@ -61,7 +61,7 @@ public class ShopOfMiner : MonoBehaviour {
 		string[] deStringArray = getHaveMinerString.Split(new char[]{','});
 		// If the saved string shows the basic digger as not owned, it is treated as invalid and
 		// the current list is used. This needs at least two comma-separated entries.
-		if(deStringArray[1].Equals("False")){ //if you dont have even basic miner, then that 'getHaveMinerString' has not.
+		if(deStringArray[(int)ENUM.MinerId.BasicMiner].Equals("False")){ //if you dont have even basic miner, then that 'getHaveMinerString' has not.
 			getHaveMinerString = getHaveMinerSaveString();
 		}
 			
@@ -73,7 +73,7 @@ public class ShopOfMiner : MonoBehaviour {
 		
 		
 		// The basic digger is always owned, whatever was saved.
-		haveMinerList[1] = true;
+		haveMinerList[(int)ENUM.MinerId.BasicMiner] = true;
 	}
 	
 	private string getHaveMinerSaveString()
@@ -216,7 +216,7 @@ public class ShopOfMiner : MonoBehaviour {
 	// Use this for initialization
 	void Awake()
 	{
-		haveMinerList[1] = true;
+		haveMinerList[(int)ENUM.MinerId.BasicMiner] = true;
 		instance = this;
 		FileManager.getInstance().addSaveFucns(new FileManager.saveFunc(save));
 		init_MinerSpeedTable();

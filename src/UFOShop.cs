@@ -31,61 +31,61 @@ public class UFOShop : MonoBehaviour {
 	void init_table()
 	{
 
-		table[0,(int)order.level] = 0; 
-		table[0,(int)order.initcost] = 100;
-		table[0,(int)order.increasecost] = 50;
-		table[0,(int)order.initpower] = 1.2f;
-		table[0,(int)order.increasepower] = 0.5f;
-		table[0,(int)order.max] = 300;
+		table[(int)ENUM.UFO_Stuff.Amplifier,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.Amplifier,(int)order.initcost] = 100;
+		table[(int)ENUM.UFO_Stuff.Amplifier,(int)order.increasecost] = 50;
+		table[(int)ENUM.UFO_Stuff.Amplifier,(int)order.initpower] = 1.2f;
+		table[(int)ENUM.UFO_Stuff.Amplifier,(int)order.increasepower] = 0.5f;
+		table[(int)ENUM.UFO_Stuff.Amplifier,(int)order.max] = 300;
 
-		table[3,(int)order.level] = 0; 
-		table[3,(int)order.initcost] = 2500;
-		table[3,(int)order.increasecost] = 0;
-		table[3,(int)order.initpower] = 0f;
-		table[3,(int)order.increasepower] = 0f;
-		table[3,(int)order.max] = 300;
+		table[(int)ENUM.UFO_Stuff.MineralChanger,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.MineralChanger,(int)order.initcost] = 2500;
+		table[(int)ENUM.UFO_Stuff.MineralChanger,(int)order.increasecost] = 0;
+		table[(int)ENUM.UFO_Stuff.MineralChanger,(int)order.initpower] = 0f;
+		table[(int)ENUM.UFO_Stuff.MineralChanger,(int)order.increasepower] = 0f;
+		table[(int)ENUM.UFO_Stuff.MineralChanger,(int)order.max] = 300;
 		
-		table[2,(int)order.level] = 0; 
-		table[2,(int)order.initcost] = 10000;
-		table[2,(int)order.increasecost] = 0;
-		table[2,(int)order.initpower] = 0f;
-		table[2,(int)order.increasepower] = 0f;
-		table[2,(int)order.max] = 300;
+		table[(int)ENUM.UFO_Stuff.ChestDetector,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.ChestDetector,(int)order.initcost] = 10000;
+		table[(int)ENUM.UFO_Stuff.ChestDetector,(int)order.increasecost] = 0;
+		table[(int)ENUM.UFO_Stuff.ChestDetector,(int)order.initpower] = 0f;
+		table[(int)ENUM.UFO_Stuff.ChestDetector,(int)order.increasepower] = 0f;
+		table[(int)ENUM.UFO_Stuff.ChestDetector,(int)order.max] = 300;
 
-		table[1,(int)order.level] = 0; 
-		table[1,(int)order.initcost] = 1000;
-		table[1,(int)order.increasecost] = 200;
-		table[1,(int)order.initpower] = 2f;
-		table[1,(int)order.increasepower] = 1;
-		table[1,(int)order.max] = 95;
+		table[(int)ENUM.UFO_Stuff.Timemachine,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.Timemachine,(int)order.initcost] = 1000;
+		table[(int)ENUM.UFO_Stuff.Timemachine,(int)order.increasecost] = 200;
+		table[(int)ENUM.UFO_Stuff.Timemachine,(int)order.initpower] = 2f;
+		table[(int)ENUM.UFO_Stuff.Timemachine,(int)order.increasepower] = 1;
+		table[(int)ENUM.UFO_Stuff.Timemachine,(int)order.max] = 95;
 
-		table[4,(int)order.level] = 0; 
-		table[4,(int)order.initcost] = 6000;
-		table[4,(int)order.increasecost] = 500;
-		table[4,(int)order.initpower] = 0.8f;
-		table[4,(int)order.increasepower] = 1f;
-		table[4,(int)order.max] = 10;
+		table[(int)ENUM.UFO_Stuff.MoneyCollector,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.MoneyCollector,(int)order.initcost] = 6000;
+		table[(int)ENUM.UFO_Stuff.MoneyCollector,(int)order.increasecost] = 500;
+		table[(int)ENUM.UFO_Stuff.MoneyCollector,(int)order.initpower] = 0.8f;
+		table[(int)ENUM.UFO_Stuff.MoneyCollector,(int)order.increasepower] = 1f;
+		table[(int)ENUM.UFO_Stuff.MoneyCollector,(int)order.max] = 10;
 
-		table[5,(int)order.level] = 0; 
-		table[5,(int)order.initcost] = 3000;
-		table[5,(int)order.increasecost] = 3000;
-		table[5,(int)order.initpower] = 0.1f;
-		table[5,(int)order.increasepower] = 0.3f;
-		table[5,(int)order.max] = 4;
+		table[(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary,(int)order.initcost] = 3000;
+		table[(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary,(int)order.increasecost] = 3000;
+		table[(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary,(int)order.initpower] = 0.1f;
+		table[(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary,(int)order.increasepower] = 0.3f;
+		table[(int)ENUM.UFO_Stuff.AmplifierOfDrillBoundary,(int)order.max] = 4;
 
-		table[6,(int)order.level] = 0; 
-		table[6,(int)order.initcost] = 5000;
-		table[6,(int)order.increasecost] = 5000;
-		table[6,(int)order.initpower] = 2f;
-		table[6,(int)order.increasepower] = 1f;
-		table[6,(int)order.max] = 10;
+		table[(int)ENUM.UFO_Stuff.TradeLicense,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.TradeLicense,(int)order.initcost] = 5000;
+		table[(int)ENUM.UFO_Stuff.TradeLicense,(int)order.increasecost] = 5000;
+		table[(int)ENUM.UFO_Stuff.TradeLicense,(int)order.initpower] = 2f;
+		table[(int)ENUM.UFO_Stuff.TradeLicense,(int)order.increasepower] = 1f;
+		table[(int)ENUM.UFO_Stuff.TradeLicense,(int)order.max] = 10;
 
-		table[7,(int)order.level] = 0; 
-		table[7,(int)order.initcost] = 16000;
-		table[7,(int)order.increasecost] = 0;
-		table[7,(int)order.initpower] = 0f;
-		table[7,(int)order.increasepower] = 0f;
-		table[7,(int)order.max] = 1;
+		table[(int)ENUM.UFO_Stuff.ArtificialIntelligence,(int)order.level] = 0; 
+		table[(int)ENUM.UFO_Stuff.ArtificialIntelligence,(int)order.initcost] = 16000;
+		table[(int)ENUM.UFO_Stuff.ArtificialIntelligence,(int)order.increasecost] = 0;
+		table[(int)ENUM.UFO_Stuff.ArtificialIntelligence,(int)order.initpower] = 0f;
+		table[(int)ENUM.UFO_Stuff.ArtificialIntelligence,(int)order.increasepower] = 0f;
+		table[(int)ENUM.UFO_Stuff.ArtificialIntelligence,(int)order.max] = 1;
 	}
 
 	public float getInitPower(ENUM.UFO_Stuff stuff)
@@ -104,7 +104,7 @@ public class UFOShop : MonoBehaviour {
 		for (int i = 0; i < this.table.GetLength(0); i++) {
 			// Levels are saved by row index, so changing the order of the rows changes which saved
 			// level each item gets.
-			PlayerPrefs.SetFloat("ufoshop_stufflevel" + i, table[i, 0]);
+			PlayerPrefs.SetFloat("ufoshop_stufflevel" + i, table[i,(int)order.level]);
 		}
 	}
 
@@ -112,7 +112,7 @@ public class UFOShop : MonoBehaviour {
 	{
 		if(FileManager.isFirst()) return;
 		for (int i = 0; i < this.table.GetLength(0); i++) {
-			table[i,0] = PlayerPrefs.GetFloat("ufoshop_stufflevel" + i);
+			table[i,(int)order.level] = PlayerPrefs.GetFloat("ufoshop_stufflevel" + i);
 		}
 	}
 
@@ -123,7 +123,7 @@ public class UFOShop : MonoBehaviour {
 		// Item i is read from row i and looked up by its stuffName, so the stuffs array must
 		// follow the enum order.
 		for (int i = 0 ;i < stuffs.Length; i++) {
-			if (table[i,0] != 0) {
+			if (table[i,(int)order.level] != 0) {
 				((GameObject)stuffs_hashtable[stuffs[i].GetComponent<UFOSTUFF>().stuffName.ToString()]).SetActive(true);
 			}else{
 				((GameObject)stuffs_hashtable[stuffs[i].GetComponent<UFOSTUFF>().stuffName.ToString()]).SetActive(false);
@@ -137,7 +137,7 @@ public class UFOShop : MonoBehaviour {
 	/// </summary>
 	public float getPower(ENUM.UFO_Stuff stuff)
 	{
-		if (table [(int)stuff,0] == 0) {
+		if (table [(int)stuff,(int)order.level] == 0) {
 			return table[(int)stuff,(int)order.initpower]; 
 		} else {
 			return table[(int)stuff,(int)order.initpower] + (table[(int)stuff,(int)order.level]-1)*table[(int)stuff,(int)order.increasepower];

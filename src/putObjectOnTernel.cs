@@ -11,8 +11,8 @@ public class putObjectOnTernel : Singleton<putObjectOnTernel>
     public void PutObjOnTernel(GameObject obj, int depth, int lane)
     {
         if (lane < 1) { lane = 1; }
-        if (lane > 7) { lane = 7; }
+        if (lane > ShopOfMiner.maxHire) { lane = ShopOfMiner.maxHire; }
 
-        obj.transform.position = new Vector3(0.5f + (lane - 1) * interval, -1 * depth * 3 - 0.75f, -4f);
+        obj.transform.position = new Vector3(0.5f + (lane - 1) * interval, -1 * depth * ENUM.Unit.DEPTHUNIT - 0.75f, -4f);
     }
 }
