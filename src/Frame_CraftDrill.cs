@@ -122,7 +122,6 @@ public class Frame_CraftDrill : MonoBehaviour
       }
 //_____________________________________________________________
 
-      this.id = id;
   }
 
   /// <summary>

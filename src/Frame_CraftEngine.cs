@@ -114,7 +114,6 @@ public class Frame_CraftEngine : MonoBehaviour {
       }
       //_____________________________________________________________
 
-      this.id = id;
   }
 
   /// <summary>

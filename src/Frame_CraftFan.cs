@@ -111,7 +111,6 @@ public class Frame_CraftFan : MonoBehaviour {
       }
           //_____________________________________________________________
 
-      this.id = id;
   }
 
   /// <summary>

@@ -27,7 +27,7 @@ public class Frame_changer : MonoBehaviour {
         if (amountPerVibranum < 1f)
         {
             // Below one mineral per unit, the cost is inverted; the 1.0001 guards against float
-            // truncation, e.g. 0.25 gives 4, not 3.
+            // truncation dropping it by one.
             viberanumNum = (int)(1.0001f / amountPerVibranum);
             changedNum = 1;
         }

@@ -30,9 +30,6 @@ public class MinerManagement :MonoBehaviour{
     float beforeTime,beforeTime2;
 
     static MinerManagement instance;
-    public MinerManagement()
-    {
-    }
     public int getMinernumber()
     {
         return minerNum;

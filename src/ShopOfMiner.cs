@@ -184,7 +184,6 @@ public class ShopOfMiner : MonoBehaviour {
 		LastMiner = LastMiner + 1;
 		haveMinerList[(int)LastMiner] = true;
 		currentMiner = LastMiner;
-		currentMiner = currentMiner;
 		minerManager.changeMiner(currentMiner);
 		
 		return true;
@@ -205,7 +204,6 @@ public class ShopOfMiner : MonoBehaviour {
 		LastMiner = LastMiner + 1;
 		haveMinerList[(int)LastMiner] = true;
 		currentMiner = LastMiner;
-		currentMiner = currentMiner;
 		minerManager.changeMiner(currentMiner);
 		
 		return true;

@@ -86,7 +86,6 @@ public class UIparent : MonoBehaviour {
 	public void closePanel()
 	{
 		beforeClose();
-		Scrolling.getInstance().scrollingAble();
 		SoundManager.getInstance().playSoundOnShop(SoundManager.SOUND.click);
 		panel_miner.gameObject.SetActive(false);
 		panel_cargo.gameObject.SetActive(false);

@@ -90,7 +90,7 @@ public class mineralChestManager : Singleton<mineralChestManager> {
     /// order decides which kinds can appear.
     /// </summary>
     private ENUM.MineralId getMaxMineralAsDepth(int depth) {
-        if (depth < 5) { return ENUM.MineralId.Copper; } else if (depth < 15) { return ENUM.MineralId.Silver; } else if (depth < 20) { return ENUM.MineralId.Gold; } else if (depth < 30) { return ENUM.MineralId.Platinum; } else if (depth < 34) { return ENUM.MineralId.Diamond; } else if (depth < 40) { return ENUM.MineralId.Coltan; } else if (depth < 45) { return ENUM.MineralId.Painite; } else if (depth < 50) { return ENUM.MineralId.BlackOpal; } else if (depth < 55) { return ENUM.MineralId.RedDiamond; } else if (depth < 60) { return ENUM.MineralId.Obsidian; } else { return ENUM.MineralId.Californium; };
+        if (depth < 5) { return ENUM.MineralId.Copper; } else if (depth < 15) { return ENUM.MineralId.Silver; } else if (depth < 20) { return ENUM.MineralId.Gold; } else if (depth < 30) { return ENUM.MineralId.Platinum; } else if (depth < 34) { return ENUM.MineralId.Diamond; } else if (depth < 40) { return ENUM.MineralId.Coltan; } else if (depth < 45) { return ENUM.MineralId.Painite; } else if (depth < 50) { return ENUM.MineralId.BlackOpal; } else if (depth < 55) { return ENUM.MineralId.RedDiamond; } else if (depth < 60) { return ENUM.MineralId.Obsidian; } else { return ENUM.MineralId.Californium; }
     }
 
     private IEnumerator disapearChest(object chest) {
