@@ -46,10 +46,8 @@ public class Sword_swear : MonoBehaviour {
 		Drill.getInstance ().setProductSward (0);
 	}
 
+	// OnDisable, which runs just before this, has already ended the boost.
 	void OnDestroy(){
-		effect.SetActive (false);
-		isactive = false;
-		Drill.getInstance ().setProductSward (0);
 		Earth.getInstance ().removeDigListener (digListener);
 	}
 }

@@ -47,10 +47,8 @@ public class Sword_time : MonoBehaviour {
 		Drill.getInstance ().setProductSward (0);
 	}
 
+	// OnDisable, which runs just before this, has already ended the boost.
 	void OnDestroy(){
-		effect.SetActive (false);
-		isactive = false;
-		Drill.getInstance ().setProductSward (0);
 		Timer.getInstance ().removeDayChangeListener (changeListener);
 	}
 }
